@@ -197,7 +197,10 @@ namespace windowinvert
         {
             None,   // なにもない
             Click, // クリック（マウスダウン）で閉じる
-            DoubleClick // ダブルクリックで閉じる
+            DoubleClick, // ダブルクリックで閉じる
+            none = None,
+            clickToClose = Click,
+            doubleClickToClose = DoubleClick
         }
 
         /// <summary>

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace windowinvert
+{
+    public class FormAdvancedEditor : Form
+    {
+    }
+}
