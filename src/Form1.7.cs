@@ -36,8 +36,19 @@ namespace windowinvert
         [DllImport("Magnification.dll")]
         public static extern bool MagSetWindowSource(IntPtr hwnd, RECT rect);
 
-        [DllImport("Magnification.dll")]
-        public static extern bool MagSetColorEffect(IntPtr hwnd, ref Form1.MAGCOLOREFFECT pEffect);
+        [DllImport("Magnification.dll", EntryPoint = "MagSetColorEffect")]
+        static extern bool MagSetColorEffect(IntPtr hwnd, float[] pEffect);
+
+        /// <summary>
+        /// The effect goes to Windows as its 25 floats in row-major order, the layout of the
+        /// native MAGCOLOREFFECT; the runtime does not marshal the 5x5 array itself everywhere.
+        /// </summary>
+        public static bool MagSetColorEffect(IntPtr hwnd, ref Form1.MAGCOLOREFFECT pEffect)
+        {
+            float[] transform = new float[25];
+            Buffer.BlockCopy(pEffect.transform, 0, transform, 0, 25 * sizeof(float));
+            return MagSetColorEffect(hwnd, transform);
+        }
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         public static extern IntPtr CreateWindowEx(int dwExStyle, string lpClassName, string lpWindowName, int dwStyle, int x, int y, int nWidth, int nHeight, IntPtr hWndParent, IntPtr hMenu, IntPtr hInstance, IntPtr lpParam);
