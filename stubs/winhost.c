@@ -350,12 +350,15 @@ static void *hotkeyLoop(void *unused)
         pthread_mutex_lock(&lock);
         for (int i = 0; i < hotkeyCount; i++) {
             unsigned int state = event.xkey.state & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask);
-            if (hotkeys[i].code != event.xkey.keycode || hotkeys[i].state != state)
+            if (hotkeys[i].code != event.xkey.keycode)
                 continue;
+            /* The modifiers may be let go first: a release of the key ends the press. */
             if (event.type == KeyRelease) {
                 hotkeys[i].pressed = 0;
                 continue;
             }
+            if (hotkeys[i].state != state)
+                continue;
             if (hotkeys[i].pressed && (hotkeys[i].mods & 0x4000))
                 continue;
             hotkeys[i].pressed = 1;
