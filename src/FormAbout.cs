@@ -35,6 +35,7 @@ namespace windowinvert
             tbTerms.Name = "tbTerms";
             tbTerms.Multiline = true;
             tbTerms.ReadOnly = true;
+            tbTerms.TabStop = false;
             tbTerms.ScrollBars = ScrollBars.Vertical;
             tbTerms.Text = Properties.Resources.termofuse.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
             tbTerms.SetBounds(10, 55, 540, 220);

@@ -101,6 +101,28 @@ namespace windowinvert.Tests
         }
 
         /// <summary>
+        /// Answers the next message dialog with the result, once it is open; returns the text it
+        /// showed through the returned holder.
+        /// </summary>
+        public static string[] answer(DialogResult result)
+        {
+            string[] shown = { null };
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                FormMessage message = Application.OpenForms.OfType<FormMessage>().FirstOrDefault();
+                if (message != null)
+                {
+                    timer.Stop();
+                    shown[0] = message.Controls["tbText"].Text;
+                    message.DialogResult = result;
+                }
+            };
+            timer.Start();
+            return shown;
+        }
+
+        /// <summary>
         /// Clicks a drop-down item of a menu as the menu does: opening, then the click event.
         /// </summary>
         public static void click(ToolStripMenuItem menu, ToolStripItem item)
