@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 mkdir -p build
-gcc -shared -fPIC -O2 -Wall -o build/libuser32.so winhost.c -lX11 -lpthread
+gcc -shared -fPIC -O2 -Wall -o build/libuser32.so winhost.c -lX11 -lXRes -lpthread
 ln -sf libuser32.so build/libdwmapi.so
 ln -sf libuser32.so build/libMagnification.so
 gcc -O2 -Wall -o build/Magnify Magnify.c

@@ -17,6 +17,7 @@
 #include <X11/Xutil.h>
 #include <X11/Xatom.h>
 #include <X11/XKBlib.h>
+#include <X11/extensions/XRes.h>
 #include <X11/keysym.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -98,7 +99,18 @@ static long windowPid(Window w)
         pid = *(long *)data;
     if (data)
         XFree(data);
-    return pid;
+    if (!pid) {
+        /* A window without _NET_WM_PID (Mono's forms set none): the pid of its X client. */
+        XResClientIdSpec spec = { toplevel(w), XRES_CLIENT_ID_PID_MASK };
+        XResClientIdValue *values = NULL;
+        long count = 0;
+        if (XResQueryClientIds(display(), 1, &spec, &count, &values) == Success) {
+            for (long i = 0; i < count && pid <= 0; i++)
+                pid = XResGetClientPid(&values[i]);
+            XResClientIdsDestroy(count, values);
+        }
+    }
+    return pid > 0 ? pid : 0;
 }
 
 /* The handle of a top-level window: for this process's own (Mono) forms, their client window. */
