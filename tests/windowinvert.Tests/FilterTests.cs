@@ -132,5 +132,180 @@ namespace windowinvert.Tests
                 }
             }
         }
+    
+        /// <summary>
+        /// Lays the filter for the window as auto mode does, and tells whether it was laid.
+        /// </summary>
+        static bool filters(Form1 form, Foreign window)
+        {
+            App.set(form, "currentForegroundWindow", window.form.Handle);
+            App.call(form, "configAndShowFilterForm");
+            Form filter = filterForm(form);
+            return filter != null && filter.Visible;
+        }
+
+        [Fact]
+        public void WindowNamesMatchByTheRulesMode()
+        {
+            Form1 form = App.start();
+            try
+            {
+                App.list("itemList").Clear();
+                App.list("itemList").Add(rule(0, "note", (int)HeaderNameEnum.Contains, 1));
+                App.list("itemList").Add(rule(0, "draft", (int)HeaderNameEnum.StartsWith, 2));
+                App.list("itemList").Add(rule(0, ".txt", (int)HeaderNameEnum.EndsWith, 3));
+                App.list("itemList").Add(rule(0, "exact", (int)HeaderNameEnum.Equal, 4));
+                Func<string, bool, int> find = (title, alignment) => (int)App.call(form, "getSavedDataIndexByProcessAndWindow", Foreign.processName, title, alignment);
+                Assert.Equal(0, find("my notes", true));
+                Assert.Equal(1, find("draft one", true));
+                Assert.Equal(-1, find("one draft", true));
+                Assert.Equal(2, find("a.txt", true));
+                Assert.Equal(3, find("exact", true));
+                Assert.Equal(-1, find("exactly", true));
+                Assert.Equal(-1, find("my notes", false));
+                Assert.Equal(-1, (int)App.call(form, "getSavedDataIndexByProcessAndWindow", "other", "my notes", true));
+            }
+            finally
+            {
+                App.close(form);
+            }
+        }
+
+        [Fact]
+        public void SettingsDecideWhichWindowsAreFiltered()
+        {
+            Form1 form = App.start();
+            using (Foreign small = new Foreign("small", new Rectangle(100, 120, 60, 40)))
+            using (Foreign other = new Foreign("other title", new Rectangle(300, 120, 300, 200)))
+            using (Foreign untitled = new Foreign("", new Rectangle(650, 120, 300, 200)))
+            {
+                try
+                {
+                    App.list("itemList").Add(rule(0, "small", 0, -1));
+                    App.list("itemList").Add(rule(0, "", 0, -1));
+
+                    // The minimum window size, unless ignored.
+                    Assert.False(filters(form, small));
+                    App.setSetting("ignoringSize", true);
+                    Assert.True(filters(form, small));
+
+                    // A window that no rule names by its title: filtered with grouping, or while
+                    // it is cached and the cache is always used.
+                    Assert.False(filters(form, other));
+                    App.setSetting("enableGrouping", true);
+                    Assert.True(filters(form, other));
+                    App.setSetting("enableGrouping", false);
+                    Assert.False(filters(form, other));
+                    App.setSetting("alwaysUseCache", true);
+                    Assert.True(filters(form, other));
+
+                    // An empty title, when empty titles are ignored.
+                    Assert.True(filters(form, untitled));
+                    App.setSetting("ignoreEmptyTitle", true);
+                    Assert.False(filters(form, untitled));
+
+                    // The gray level: a window that already looks dark is left as it is.
+                    App.setSetting("fastGrayLevelCalculation", true);
+                    other.form.BackColor = Color.White;
+                    App.pump();
+                    Assert.True(filters(form, other));
+                    other.form.BackColor = Color.Black;
+                    App.call(form, "showHideFilterForm", false);
+                    App.pump();
+                    Assert.False(filters(form, other));
+                }
+                finally
+                {
+                    App.close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void FilterCoversTheWindowAsTheSettingsSay()
+        {
+            Form1 form = App.start();
+            Rectangle screen = Screen.PrimaryScreen.Bounds;
+            using (Foreign notes = new Foreign("notes", new Rectangle(100, 120, 400, 300)))
+            using (Foreign full = new Foreign("full", screen))
+            {
+                try
+                {
+                    App.list("itemList").Add(rule(0, "notes", 0, -1));
+                    App.list("itemList").Add(rule(0, "full", 0, -1));
+                    App.setSetting("offsetEnable", true);
+                    App.setSetting("offsetLeft", 5);
+                    App.setSetting("offsetTop", 6);
+                    App.setSetting("offsetRight", 7);
+                    App.setSetting("offsetBottom", 8);
+                    Assert.True(filters(form, notes));
+                    Assert.Equal(Rectangle.FromLTRB(95, 114, 507, 428), filterForm(form).Bounds);
+                    App.setSetting("offsetEnable", false);
+
+                    App.setSetting("menuIfFullScreen", true);
+                    App.setSetting("desktopSizeFullscreen", true);
+                    Assert.True(filters(form, full));
+                    Assert.Equal(Rectangle.FromLTRB(screen.Left, screen.Top + SystemInformation.MenuHeight, screen.Right, screen.Bottom), filterForm(form).Bounds);
+                }
+                finally
+                {
+                    App.close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void CacheMenuWorksOnWhatAutoModeCached()
+        {
+            Form1 form = App.start();
+            using (Foreign notes = new Foreign("notes", new Rectangle(100, 120, 400, 300)))
+            using (Foreign draft = new Foreign("draft", new Rectangle(600, 120, 300, 300)))
+            {
+                try
+                {
+                    App.list("itemList").Add(rule(0, "notes", 0, -1));
+                    App.list("itemList").Add(rule(0, "draft", 0, -1));
+                    Assert.True(filters(form, notes));
+                    Assert.True(filters(form, draft));
+                    List<IntPtr> cache = App.get<List<IntPtr>>(form, "filteredWindowList");
+                    Assert.Equal(2, cache.Count);
+
+                    ToolStripMenuItem filtersMenu = App.get<ToolStripMenuItem>(form, "filtersMenu");
+                    App.call(form, "filtersMenu_DropDownOpening", filtersMenu, EventArgs.Empty);
+                    Assert.EndsWith("[2]", App.get<ToolStripMenuItem>(form, "cacheMenu").Text);
+
+                    App.click(filtersMenu, App.get<ToolStripMenuItem>(form, "copyCachedItemsMenu"));
+                    Assert.Contains(notes.form.Handle.ToString("X8") + " : notes", Clipboard.GetText());
+
+                    ToolStripMenuItem cacheMenu = App.get<ToolStripMenuItem>(form, "cacheMenu");
+                    draft.form.Hide();
+                    App.pump();
+                    App.click(cacheMenu, App.get<ToolStripMenuItem>(form, "optimizeCacheMenu"));
+                    Assert.Equal(new[] { notes.form.Handle }, cache);
+                    App.click(cacheMenu, App.get<ToolStripMenuItem>(form, "clearCacheMenu"));
+                    Assert.Empty(cache);
+                }
+                finally
+                {
+                    App.close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void RefreshTimerRunsAtTheSettingsTime()
+        {
+            Form1 form = App.start();
+            try
+            {
+                Timer timer = App.get<Timer>(form, "timer1");
+                Assert.True(timer.Enabled);
+                Assert.Equal(App.setting<int>("filterRefreshTime"), timer.Interval);
+            }
+            finally
+            {
+                App.close(form);
+            }
+        }
     }
 }
