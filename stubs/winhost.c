@@ -62,11 +62,23 @@ static struct { HWND hwnd; RECT source; MAGCOLOREFFECT effect; } magnifiers[MAX_
 static int magnifierCount;
 static HWND nextMagnifier = 0x7f000001;
 
+static XErrorHandler previousHandler;
+
+/* A window that is gone by the time it is asked about is no error of the program's: errors on
+ * this library's connections are passed over, the others go to the handler before this one. */
+static int onError(Display *d, XErrorEvent *error)
+{
+    if (d == dpy || d == hotkeyDpy)
+        return 0;
+    return previousHandler ? previousHandler(d, error) : 0;
+}
+
 static Display *display(void)
 {
     if (!dpy) {
         XInitThreads();
         dpy = XOpenDisplay(NULL);
+        previousHandler = XSetErrorHandler(onError);
     }
     return dpy;
 }

@@ -128,7 +128,10 @@ namespace windowinvert.Tests
         public static void click(ToolStripMenuItem menu, ToolStripItem item)
         {
             call(menu, "OnDropDownShow", EventArgs.Empty);
-            call(menu, "OnDropDownItemClicked", new ToolStripItemClickedEventArgs(item));
+            if (item != null)
+            {
+                call(menu, "OnDropDownItemClicked", new ToolStripItemClickedEventArgs(item));
+            }
             pump(2);
         }
     }
