@@ -83,17 +83,39 @@ static Display *display(void)
     return dpy;
 }
 
-/* The child of the root that holds the window: the top-level window. */
+static int hasWMState(Window w)
+{
+    Atom type;
+    int format;
+    unsigned long count, after;
+    unsigned char *data = NULL;
+    XGetWindowProperty(display(), w, XInternAtom(display(), "WM_STATE", False), 0, 0, False, AnyPropertyType,
+                       &type, &format, &count, &after, &data);
+    if (data)
+        XFree(data);
+    return type != None;
+}
+
+/* The top-level window that holds the window: the child of the root, or under a window manager
+ * the client window (the one with WM_STATE) inside the manager's frame. */
 static Window toplevel(Window w)
 {
-    Window root, parent, *children;
+    Window root, parent, *children = NULL;
     unsigned int count;
     while (w && XQueryTree(display(), w, &root, &parent, &children, &count)) {
         if (children)
             XFree(children);
-        if (parent == root || parent == 0)
-            return w;
+        children = NULL;
+        if (hasWMState(w) || parent == root || parent == 0)
+            break;
         w = parent;
+    }
+    if (w && !hasWMState(w) && XQueryTree(display(), w, &root, &parent, &children, &count)) {
+        for (unsigned int i = 0; i < count; i++)
+            if (hasWMState(children[i]))
+                w = children[i];
+        if (children)
+            XFree(children);
     }
     return w;
 }
