@@ -101,24 +101,36 @@ namespace windowinvert.Tests
         }
 
         /// <summary>
-        /// Answers the next message dialog with the result, once it is open; returns the text it
-        /// showed through the returned holder.
+        /// Runs the action on the next form of the type, once it is open: the way a test uses a
+        /// modal dialog that a job opens.
+        /// </summary>
+        public static void whenOpen<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (open != null)
+                {
+                    timer.Stop();
+                    action(open);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message dialog with the result; the text it showed comes back in
+        /// the returned holder.
         /// </summary>
         public static string[] answer(DialogResult result)
         {
             string[] shown = { null };
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            whenOpen<FormMessage>(message =>
             {
-                FormMessage message = Application.OpenForms.OfType<FormMessage>().FirstOrDefault();
-                if (message != null)
-                {
-                    timer.Stop();
-                    shown[0] = message.Controls["tbText"].Text;
-                    message.DialogResult = result;
-                }
-            };
-            timer.Start();
+                shown[0] = message.Controls["tbText"].Text;
+                message.DialogResult = result;
+            });
             return shown;
         }
 
