@@ -54,21 +54,10 @@ namespace windowinvert
             tbKey.SetBounds(95, 318, 350, 25);
             Controls.Add(tbKey);
 
-            Button btnActivate = new Button();
+            Button btnActivate = FormMessage.addButton(this, LangClass.getTextFromDict("Activate"), DialogResult.None, 455, 316);
             btnActivate.Name = "btnActivate";
-            btnActivate.Text = LangClass.getTextFromDict("Activate");
-            btnActivate.FlatStyle = FlatStyle.Flat;
-            btnActivate.SetBounds(455, 316, 95, 30);
             btnActivate.Click += BtnActivate_Click;
-            Controls.Add(btnActivate);
-
-            Button btnOk = new Button();
-            btnOk.Text = LangClass.getTextFromDict("OK");
-            btnOk.DialogResult = DialogResult.OK;
-            btnOk.FlatStyle = FlatStyle.Flat;
-            btnOk.SetBounds(455, 360, 95, 30);
-            Controls.Add(btnOk);
-            CancelButton = btnOk;
+            CancelButton = FormMessage.addButton(this, LangClass.getTextFromDict("OK"), DialogResult.OK, 455, 360);
 
             Theme.setFontSize(this);
             Theme.setForm(this);

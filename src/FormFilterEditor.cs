@@ -55,22 +55,11 @@ namespace windowinvert
                 Controls.Add(pictureBox);
             }
 
-            Button btnSave = new Button();
+            Button btnSave = FormMessage.addButton(this, LangClass.getTextFromDict("OK"), DialogResult.None, 510, height - 40);
             btnSave.Name = "btnSave";
-            btnSave.Text = LangClass.getTextFromDict("OK");
             btnSave.Click += BtnSave_Click;
-            Button btnCancel = new Button();
-            btnCancel.Text = LangClass.getTextFromDict("Cancel");
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnSave.SetBounds(510, height - 40, 95, 30);
-            btnCancel.SetBounds(615, height - 40, 95, 30);
-            foreach (Button button in new Button[] { btnSave, btnCancel })
-            {
-                button.FlatStyle = FlatStyle.Flat;
-                Controls.Add(button);
-            }
             AcceptButton = btnSave;
-            CancelButton = btnCancel;
+            CancelButton = FormMessage.addButton(this, LangClass.getTextFromDict("Cancel"), DialogResult.Cancel, 615, height - 40);
 
             Theme.setFontSize(this);
             Theme.setForm(this);

@@ -46,12 +46,20 @@ namespace windowinvert
 
         Button addButton(string text, DialogResult result, int x)
         {
+            return addButton(this, text, result, x, 320);
+        }
+
+        /// <summary>
+        /// A flat button of the program's dialogs, 95 x 30 at the place, added to the form.
+        /// </summary>
+        internal static Button addButton(Form form, string text, DialogResult result, int x, int y)
+        {
             Button button = new Button();
             button.Text = text;
             button.DialogResult = result;
             button.FlatStyle = FlatStyle.Flat;
-            button.SetBounds(x, 320, 95, 30);
-            Controls.Add(button);
+            button.SetBounds(x, y, 95, 30);
+            form.Controls.Add(button);
             return button;
         }
 

@@ -48,13 +48,8 @@ namespace windowinvert
 
         Button addButton(string text, DialogResult result, int x)
         {
-            Button button = new Button();
-            button.Text = text;
-            button.DialogResult = result;
-            button.FlatStyle = FlatStyle.Flat;
-            button.SetBounds(x, 460, 95, 30);
+            Button button = FormMessage.addButton(this, text, result, x, 460);
             button.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            Controls.Add(button);
             return button;
         }
 
