@@ -107,10 +107,15 @@ namespace windowinvert.Tests
         public static void whenOpen<T>(Action<T> action) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            int ticks = 0;
             timer.Tick += (sender, e) =>
             {
                 T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (open != null)
+                if (++ticks == 100)
+                {
+                    timer.Stop();
+                }
+                else if (open != null)
                 {
                     timer.Stop();
                     action(open);
