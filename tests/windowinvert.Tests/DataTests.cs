@@ -82,7 +82,7 @@ namespace windowinvert.Tests
                 // The filter cell's menu: the groups of the filter menu, and a click sets the filter.
                 clickCell(form, 1, ColumnTypeEnum.FilterType);
                 ContextMenuStrip filterMenu = App.get<ContextMenuStrip>(form, "filterCtxMenuStrip");
-                Assert.Equal(new[] { "   [A]", "   [B]", "   [C]" }, filterMenu.Items.OfType<ToolStripLabel>().Where(label => !(label is ToolStripMenuItem)).Select(label => label.Text));
+                Assert.Equal(new[] { "   [A]", "   [B]", "   [C]" }, filterMenu.Items.OfType<ToolStripLabel>().Select(label => label.Text));
                 ToolStripItem sepia = filterMenu.Items.Cast<ToolStripItem>().First(item => 3.Equals(item.Tag));
                 App.call(form, "filterCtxMenuStrip_ItemClicked", filterMenu, new ToolStripItemClickedEventArgs(sepia));
                 filterMenu.Close();
