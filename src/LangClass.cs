@@ -189,6 +189,12 @@ Yes=Yes
         /// </summary>
         public static void langMenuInit(ToolStripMenuItem languagesMenu)
         {
+            // The English texts of the menu's form are kept first: its items are looked up by name.
+            Form form = languagesMenu.Owner == null ? null : languagesMenu.Owner.FindForm();
+            if (form != null)
+            {
+                recordEnglish(form);
+            }
             foreach (ToolStripItem item in languagesMenu.DropDownItems)
             {
                 LanguageEnum language;

@@ -31,6 +31,8 @@ namespace windowinvert.Tests
             try
             {
                 form.Show();
+                App.call(form, "imageButton_MouseEnter", App.get<ToolStripItem>(form, "toolStripSettings"), EventArgs.Empty);
+                Assert.Equal("Settings", App.get<ToolStripStatusLabel>(form, "lbInfo").Text);
                 ToolStripItem darkButton = App.get<ToolStripItem>(form, "toolStripDarkLight");
                 System.Drawing.Image light = darkButton.Image;
                 others(form, "darkThemeMenu");
