@@ -263,7 +263,8 @@ Yes=Yes
         {
             foreach (ToolStripItem item in items)
             {
-                if (!(item is ToolStripTextBox) && !(item is ToolStripSeparator))
+                // A status label shows a live value that the code sets, not a text of its own.
+                if (!(item is ToolStripTextBox) && !(item is ToolStripSeparator) && !(item is ToolStripStatusLabel))
                 {
                     call(item.Name, t => item.Text = t, item.Text, action);
                 }

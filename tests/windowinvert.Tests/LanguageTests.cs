@@ -23,8 +23,10 @@ namespace windowinvert.Tests
             Form1 form = App.start();
             try
             {
+                App.call(form, "dataGridView1_CellMouseClick", App.get<DataGridView>(form, "dataGridView1"), new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 choose(form, "frenchMenu");
                 Assert.Equal("Données", text(form, "dataMenu"));
+                Assert.Equal("[ 3 / 3 / 1 ]", text(form, "lbItemNumbers"));
                 Assert.Equal("Exporter", text(form, "exportMenu"));
                 Assert.Equal("Afficher le fond", text(form, "toolStripShowBackground"));
                 Assert.Equal("[en] English", text(form, "englishMenu"));

@@ -86,9 +86,14 @@ namespace windowinvert.Tests
                     find<NumericUpDown>(dialog, "nudFilterRefresh").Value = 80;
                     find<NumericUpDown>(dialog, "nudMinimumWidth").Value = 300;
                     find<CheckBox>(dialog, "cbGrayscale").Checked = true;
+                    find<CheckBox>(dialog, "cbAutostart").Checked = true;
                     App.call(dialog, "tabSave_Enter", null, EventArgs.Empty);
                 });
                 statusButton(form, "toolStripSettings");
+                using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                {
+                    Assert.Matches("^\".+\\.exe\"$", (string)run.GetValue("Window Invert"));
+                }
                 Assert.False(App.setting<bool>("minimizeClose"));
                 Assert.Equal(500, App.setting<int>("eventDrivenDelay"));
                 Assert.Equal(300, App.setting<int>("minimumWidth"));
