@@ -19,6 +19,7 @@
 #include <X11/XKBlib.h>
 #include <X11/extensions/XRes.h>
 #include <X11/keysym.h>
+#include <poll.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -390,6 +391,13 @@ static void *hotkeyLoop(void *unused)
     Atom postMessage = XInternAtom(hotkeyDpy, "_SWF_PostMessageAtom", False);
     for (;;) {
         XEvent event;
+        /* Waits in poll rather than in Xlib, which must not be left waiting when the program
+         * ends. */
+        if (!XPending(hotkeyDpy)) {
+            struct pollfd ready = { ConnectionNumber(hotkeyDpy), POLLIN, 0 };
+            poll(&ready, 1, 100);
+            continue;
+        }
         XNextEvent(hotkeyDpy, &event);
         if (event.type != KeyPress && event.type != KeyRelease)
             continue;
