@@ -150,16 +150,15 @@ Yes=Yes
             int language = savedSettings.currentLanguage;
             if (langDict == null || loadedLanguage != language)
             {
-                string text = "";
                 if (language == (int)LanguageEnum.Custom)
                 {
-                    text = File.Exists(customFilePath) ? File.ReadAllText(customFilePath, Encoding.UTF8) : "";
+                    langDict = readCustomFile();
                 }
-                else if (language > 0 && language < languageCodes.Length)
+                else
                 {
-                    text = Properties.Resources.ResourceManager.GetString("windowinvert_lang_" + languageCodes[language]) ?? "";
+                    string text = language > 0 && language < languageCodes.Length ? Properties.Resources.ResourceManager.GetString("windowinvert_lang_" + languageCodes[language]) : null;
+                    langDict = parse(text ?? "");
                 }
-                langDict = parse(text);
                 loadedLanguage = language;
             }
             return langDict;
