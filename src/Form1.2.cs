@@ -846,6 +846,7 @@ namespace windowinvert
                     {
                         UnregisterHotKey(this.Handle, firstKeyId + index);
                     }
+                    notifyIcon1.Dispose();
                 }
             }
             catch
