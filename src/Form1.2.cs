@@ -915,7 +915,13 @@ namespace windowinvert
                     }
                     FormSettings newForm = new FormSettings(this);
                     newForm.ShowDialog(this);
-                    if (newForm.DialogResult == DialogResult.OK)
+                    // Reset all and Upgrade end the program from inside the dialog; under Mono that
+                    // closes the forms but ends only the dialog's loop, so the process ends here.
+                    if (IsDisposed)
+                    {
+                        Environment.Exit(0);
+                    }
+                    else if (newForm.DialogResult == DialogResult.OK)
                     {
                         hotkeyInit();
                         setColorbackForm();
