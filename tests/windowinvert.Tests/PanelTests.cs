@@ -167,5 +167,26 @@ namespace windowinvert.Tests
                 App.close(form);
             }
         }
+
+        [Fact]
+        public void InvertedScreenColourOutlastsASaveOfOtherSettings()
+        {
+            Form1 form = App.start();
+            try
+            {
+                App.click(App.get<ToolStripMenuItem>(form, "othersMenu"), App.get<ToolStripItem>(form, "darkThemeMenu"));
+                App.call(App.settings, "Reload");
+                Assert.Equal(Color.Black.ToArgb(), App.setting<Color>("InvertPanelColor").ToArgb());
+
+                App.setSetting("InvertPanelColor", Color.Navy);
+                App.call(App.settings, "Save");
+                App.call(App.settings, "Reload");
+                Assert.Equal(Color.Navy.ToArgb(), App.setting<Color>("InvertPanelColor").ToArgb());
+            }
+            finally
+            {
+                App.close(form);
+            }
+        }
     }
 }
