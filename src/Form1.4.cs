@@ -267,13 +267,14 @@ namespace windowinvert
             Form form = getInvertedForm();
             if (form != null)
             {
-                form.Close();
                 // The backdrop's handle may have been cached as a filtered window. It is dropped
-                // here so the cache does not keep a handle to a closed form.
+                // here, while the form still has it, so the cache does not keep a handle to a
+                // closed form.
                 if (filteredWindowList.Contains(form.Handle))
                 {
                     filteredWindowList.Remove(form.Handle);
                 }
+                form.Close();
             }
         }
 
@@ -348,12 +349,21 @@ namespace windowinvert
                 toolStripMenuItem4.Visible = false;
                 menuStrip.Items.Add(toolStripMenuItem4);
                 // The backdrop runs its own modal loop on a separate thread, so it stays
-                // responsive apart from the main form's message loop.
+                // responsive apart from the main form's message loop. Mono's X11 driver is not
+                // safe for a form used from two threads, and its modal loop disables every form:
+                // there the backdrop is shown on the main thread.
                 Thread thread = new Thread((ThreadStart)delegate
                 {
                     form.ShowDialog();
                 });
-                thread.Start();
+                if (!onMono)
+                {
+                    thread.Start();
+                }
+                else
+                {
+                    form.Show();
+                }
                 // The wait loop runs until the new form shows up in OpenForms or `multiplier`
                 // iterations pass, sleeping 1 ms per pass. This gives the thread time to create
                 // the window before it is resized below. If it times out, the code continues
@@ -384,6 +394,13 @@ namespace windowinvert
             form.WindowState = FormWindowState.Normal;
             form.Location = Screen.AllScreens[screenNumber].WorkingArea.Location;
             form.WindowState = FormWindowState.Maximized;
+            // Under Mono the window manager answers these moves with events of its own: they are
+            // taken here, while the flag is set, so they do not close the backdrop.
+            for (int i = 0; onMono && i < multiplier; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(1);
+            }
             SetForegroundWindow(form.Handle);
             // The filter form is configured both before and after the cached windows are brought
             // forward, so it ends up correctly placed over the backdrop.

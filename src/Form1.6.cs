@@ -98,6 +98,8 @@ namespace windowinvert
 
         const string backFormName = "BackgroundPanel";
         const string invertedScreenFormName = "InvertedScreen";
+        // Mono runs the program where Windows is not the host; a few of its windowing ways differ.
+        static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer1;

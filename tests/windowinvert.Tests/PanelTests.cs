@@ -124,17 +124,10 @@ namespace windowinvert.Tests
                 App.setSetting("InvertPanelColor", Color.Navy);
                 ToolStripMenuItem menu = App.get<ToolStripMenuItem>(form, "invertedScreenMenu");
                 ToolStripItem screen1 = menu.DropDownItems.Cast<ToolStripItem>().First(item => 0.Equals(item.Tag));
-                // The inverted screen runs on a thread of its own, and the program waits for it a
-                // bounded time: when it came up too late and closed itself, it is asked again.
-                Form inverted = null;
-                for (int i = 0; i < 150 && (inverted = Application.OpenForms["InvertedScreen"]) == null; i++)
-                {
-                    if (i % 50 == 0)
-                    {
-                        App.click(menu, screen1);
-                    }
-                    App.pump(1);
-                }
+                // One click opens it, and it stays open once the window system has answered.
+                App.click(menu, screen1);
+                App.pump(10);
+                Form inverted = Application.OpenForms["InvertedScreen"];
                 Assert.NotNull(inverted);
                 Assert.Equal(Color.Navy.ToArgb(), inverted.BackColor.ToArgb());
                 Assert.Equal(Screen.AllScreens[0].DeviceName, Screen.FromControl(inverted).DeviceName);
