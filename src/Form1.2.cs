@@ -488,6 +488,14 @@ namespace windowinvert
                         backForm.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                         backForm.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
                     }
+                    // A location set before the form is shown is kept only with a manual start
+                    // position. Mono keeps a form with a fixed border at its size, and the window
+                    // manager then does not maximize it: it starts with the bounds it is to cover.
+                    backForm.StartPosition = FormStartPosition.Manual;
+                    if (backForm.WindowState == FormWindowState.Maximized)
+                    {
+                        backForm.Bounds = Screen.FromHandle(handle).WorkingArea;
+                    }
                     backForm.SizeChanged += BackForm_SizeChanged;
                     backForm.Show();
 

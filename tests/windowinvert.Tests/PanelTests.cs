@@ -31,6 +31,7 @@ namespace windowinvert.Tests
                     App.setSetting("backgroundPanelColorIndex", 2);
                     App.call(form, "onBackground");
                     Assert.NotNull(backForm);
+                    Assert.True(backForm.Bounds.Contains(Screen.FromControl(notes.form).WorkingArea), backForm.Bounds.ToString());
                     Assert.Equal(Color.FromArgb(Convert.ToInt32(App.list("backgroundPanelColors")[2])), backForm.BackColor);
                     Assert.Same(App.get<ContextMenuStrip>(form, "panelCtxMenuStrip"), backForm.ContextMenuStrip);
 
