@@ -87,6 +87,8 @@ namespace windowinvert
                     if( e.ClickedItem == clearCustomFiltersMenu ) {
                         savedSettings.customFilters.Clear();
                         savedSettings.Save();
+                        // The slots are seeded from the matrices of a first start, not the user's.
+                        initWinToolsFilterList();
                         initCustomFiltersCollection();
                         loadCustomFilters();
 

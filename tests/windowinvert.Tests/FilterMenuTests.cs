@@ -101,11 +101,16 @@ namespace windowinvert.Tests
             Form1 form = App.start();
             try
             {
-                App.list("customFilters")[0] = "109,-93,-93,0,0,-182,17,-184,0,0,-24,-25,176,0,0,0,0,0,100,0,100,100,100,0,100";
+                // Filters loaded into the matrices are cleared back to those of a first start.
+                string[] firstStart = App.list("customFilters").Cast<string>().ToArray();
+                Clipboard.SetText("50,0,0,0,0,0,100,0,0,0,0,0,100,0,0,0,0,0,100,0,10,-20,30,0,100");
+                clipboard(form, "loadCustom2Menu");
+                clipboard(form, "loadCustom3Menu");
                 ToolStripMenuItem filters = App.get<ToolStripMenuItem>(form, "filtersMenu");
                 App.click(filters, App.get<ToolStripItem>(form, "clearCustomFiltersMenu"));
-                Assert.Equal(4, App.list("customFilters").Count);
+                Assert.Equal(firstStart, App.list("customFilters").Cast<string>());
                 Assert.Equal("100,0,0,0,0,0,100,0,0,0,0,0,100,0,0,0,0,0,100,0,110,100,0,0,100", App.list("customFilters")[0]);
+                Assert.Equal(1f, Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom2].transform[0, 0]);
 
                 App.setSetting("darkTheme", true);
                 App.click(filters, App.get<ToolStripItem>(form, "resetSettingsFiltersMenu"));
