@@ -179,6 +179,10 @@ namespace windowinvert.Tests
             try
             {
                 ToolStripTextBox search = App.get<ToolStripTextBox>(form, "tbSearch");
+                // As the program lays it out, the box has room to type in, also after a font change.
+                Assert.True(search.Bounds.Width > 1, search.Bounds.ToString());
+                App.click(App.get<ToolStripMenuItem>(form, "othersMenu"), App.get<ToolStripItem>(form, "classicFontMenu"));
+                Assert.True(search.Bounds.Width > 1 && search.TextBox.Width > 1, search.Bounds.ToString());
                 search.Text = "PAD";
                 Assert.Equal("[ 3 / 2 / 0 ]", count(form));
                 search.Text = "";
