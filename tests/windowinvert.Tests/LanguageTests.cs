@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,7 +31,8 @@ namespace windowinvert.Tests
                 Assert.Equal("[ 3 / 3 / 1 ]", text(form, "lbItemNumbers"));
                 Assert.Equal("Exporter", text(form, "exportMenu"));
                 Assert.Equal("Afficher le fond", text(form, "toolStripShowBackground"));
-                Assert.Equal("[en] English", text(form, "englishMenu"));
+                App.click(App.get<ToolStripMenuItem>(form, "languagesMenu"), null);
+                Assert.Equal("[en] Anglais", text(form, "englishMenu"));
             }
             finally
             {
@@ -40,15 +43,36 @@ namespace windowinvert.Tests
             try
             {
                 Assert.Equal("Données", text(form, "dataMenu"));
-                // A key that the language's file lacks shows in English.
-                Assert.Equal("Lock", LangClass.getTextFromDict("Lock"));
-                Assert.Equal("Hotkey Info", LangClass.getTextFromDict("HotkeyInfo"));
+                Assert.Equal("Verrouiller", LangClass.getTextFromDict("Lock"));
+                Assert.Equal("Raccourcis", LangClass.getTextFromDict("HotkeyInfo"));
                 choose(form, "russianMenu");
                 Assert.Equal("Данные", text(form, "dataMenu"));
                 choose(form, "englishMenu");
                 Assert.Equal("Data", text(form, "dataMenu"));
                 Assert.Equal("Show Background", text(form, "toolStripShowBackground"));
                 Assert.Equal((int)LanguageEnum.English, App.setting<int>("currentLanguage"));
+            }
+            finally
+            {
+                App.close(form);
+            }
+        }
+
+        [Fact]
+        public void EachLanguageFileHoldsEveryEnglishKey()
+        {
+            Form1 form = App.start();
+            try
+            {
+                // The settings dialog's texts join the English base when it opens.
+                new FormSettings(form).Dispose();
+                Dictionary<string, string> english = App.get<Dictionary<string, string>>(typeof(LangClass), "englishDict");
+                ResourceManager resources = App.get<ResourceManager>(typeof(Form1).Assembly.GetType("windowinvert.Properties.Resources"), "ResourceManager");
+                foreach (string code in App.get<string[]>(typeof(LangClass), "languageCodes").Skip(1))
+                {
+                    var texts = (Dictionary<string, string>)App.call(typeof(LangClass), "parse", resources.GetString("windowinvert_lang_" + code));
+                    Assert.Empty(english.Keys.Where(key => !texts.ContainsKey(key)).Select(key => code + ": " + key));
+                }
             }
             finally
             {
