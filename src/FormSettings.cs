@@ -458,6 +458,8 @@ namespace windowinvert
 					}
 				}
 
+				// Clearing the list drops the selection, so it is selected again in the new list.
+				object selected = comboBox.SelectedItem;
 				comboBox.Items.Clear();
 
 				foreach (Keys keycode in AllKeyCodeList)
@@ -467,6 +469,8 @@ namespace windowinvert
 						comboBox.Items.Add(keycode);
 					}
 				}
+
+				comboBox.SelectedItem = selected;
 			}
 			catch
 			{
@@ -732,9 +736,9 @@ namespace windowinvert
 			{
 				foreach (Control control in gbFilterDelay.Controls)
 				{
-					if (control is RadioButton)
+					if (control is RadioButton && ((int)control.Tag) == Properties.Settings.Default.eventDrivenDelay)
 					{
-						((RadioButton)control).Checked = ((int)control.Tag) == Properties.Settings.Default.eventDrivenDelay;
+						((RadioButton)control).Checked = true;
 					}
 				}
 			}
@@ -1073,7 +1077,10 @@ namespace windowinvert
 				{
 					ClassAutostart.setAutostartRegistry(cbAutostart.Checked);
 				}
-				catch { }
+				catch (Exception ex)
+				{
+					FormMessage.ExceptionTextOut(ex);
+				}
 			}
 		}
 
@@ -1149,6 +1156,7 @@ namespace windowinvert
 			{
 				result = true;
 			}
+			frm.Dispose();
 
 			return result;
 		}

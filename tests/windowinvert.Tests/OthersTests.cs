@@ -87,6 +87,12 @@ namespace windowinvert.Tests
                     find<NumericUpDown>(dialog, "nudMinimumWidth").Value = 300;
                     find<CheckBox>(dialog, "cbGrayscale").Checked = true;
                     find<CheckBox>(dialog, "cbAutostart").Checked = true;
+                    // A modifier ticked while the hotkey's key list is open keeps the key.
+                    GroupBox hotkey = find<GroupBox>(dialog, "gbShowBackgroundPanel");
+                    ComboBox key = hotkey.Controls.OfType<ComboBox>().Single();
+                    key.DroppedDown = true;
+                    hotkey.Controls.OfType<CheckBox>().First(box => box.Text == "Alt").Checked = true;
+                    key.DroppedDown = false;
                     App.call(dialog, "tabSave_Enter", null, EventArgs.Empty);
                 });
                 statusButton(form, "toolStripSettings");
@@ -95,6 +101,7 @@ namespace windowinvert.Tests
                     Assert.Matches("^\".+\\.exe\"$", (string)run.GetValue("Window Invert"));
                 }
                 Assert.False(App.setting<bool>("minimizeClose"));
+                Assert.Equal("1,7,116", App.list("hotkeyDataList")[0]);
                 Assert.Equal(500, App.setting<int>("eventDrivenDelay"));
                 Assert.Equal(300, App.setting<int>("minimumWidth"));
                 Assert.Contains("0", App.list("ignoredFilters").Cast<string>());
