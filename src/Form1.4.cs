@@ -100,6 +100,7 @@ namespace windowinvert
                     {
                         LangClass.currentLanguageOut(this);
                     }
+                    formTranslate.Dispose();
                     return;
                 }
                 // The chosen index is saved before the UI text is reapplied, so a failure while
@@ -142,6 +143,7 @@ namespace windowinvert
             FormAbout formAbout = new FormAbout(startMode);
             formAbout.StartPosition = FormStartPosition.CenterParent;
             formAbout.ShowDialog(this);
+            formAbout.Dispose();
             showActivateInfo();
         }
 
@@ -348,6 +350,7 @@ namespace windowinvert
                 toolStripMenuItem4.Tag = 1234;
                 toolStripMenuItem4.Visible = false;
                 menuStrip.Items.Add(toolStripMenuItem4);
+                menuStrip.Font = Theme.getFont(menuStrip);
                 // The backdrop runs its own modal loop on a separate thread, so it stays
                 // responsive apart from the main form's message loop. Mono's X11 driver is not
                 // safe for a form used from two threads, and its modal loop disables every form:
@@ -364,44 +367,34 @@ namespace windowinvert
                 {
                     form.Show();
                 }
-                // The wait loop runs until the new form shows up in OpenForms or `multiplier`
-                // iterations pass, sleeping 1 ms per pass. This gives the thread time to create
-                // the window before it is resized below. If it times out, the code continues
-                // anyway.
-                int count = Application.OpenForms.Count;
-                for (int i = 0; i < multiplier; i++)
+                // The wait loop runs until the thread that shows the backdrop has created its
+                // window, sleeping 1 ms per pass, so the window is never created on this thread.
+                while (!form.IsHandleCreated)
                 {
-                    try
-                    {
-                        if (count != Application.OpenForms.Count)
-                        {
-                            break;
-                        }
-                        Thread.Sleep(1);
-                    }
-                    catch
-                    {
-                    }
+                    Thread.Sleep(1);
                 }
-                menuStrip.Font = Theme.getFont(menuStrip);
             }
-            form.Enabled = true;
-            form.Controls[0].Visible = true;
-            // The form is shrunk and returned to Normal before it is moved. Maximizing then
-            // happens on the screen that contains the new location, because Maximized fills the
-            // monitor the form sits on.
-            form.Size = new Size(2, 2);
-            form.WindowState = FormWindowState.Normal;
-            form.Location = Screen.AllScreens[screenNumber].WorkingArea.Location;
-            form.WindowState = FormWindowState.Maximized;
-            // Under Mono the window manager answers these moves with events of its own: they are
-            // taken here, while the flag is set, so they do not close the backdrop.
-            for (int i = 0; onMono && i < multiplier; i++)
+            // The backdrop belongs to the thread that shows it, so it is changed on that thread.
+            form.Invoke((MethodInvoker)delegate
             {
-                Application.DoEvents();
-                Thread.Sleep(1);
-            }
-            SetForegroundWindow(form.Handle);
+                form.Enabled = true;
+                form.Controls[0].Visible = true;
+                // The form is shrunk and returned to Normal before it is moved. Maximizing then
+                // happens on the screen that contains the new location, because Maximized fills
+                // the monitor the form sits on.
+                form.Size = new Size(2, 2);
+                form.WindowState = FormWindowState.Normal;
+                form.Location = Screen.AllScreens[screenNumber].WorkingArea.Location;
+                form.WindowState = FormWindowState.Maximized;
+                // Under Mono the window manager answers these moves with events of its own: they
+                // are taken here, while the flag is set, so they do not close the backdrop.
+                for (int i = 0; onMono && i < multiplier; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(1);
+                }
+                SetForegroundWindow(form.Handle);
+            });
             // The filter form is configured both before and after the cached windows are brought
             // forward, so it ends up correctly placed over the backdrop.
             configAndShowFilterForm();
@@ -631,7 +624,9 @@ namespace windowinvert
                 // windows on the same monitor as the backdrop, and shown in Normal state, are
                 // brought forward over it.
                 IntPtr hmonitor = MonitorFromWindow(intPtr, 2u);
-                foreach (var item in filteredWindowList)
+                // A copy is walked: the backdrop's thread runs this while the main thread changes
+                // the cache.
+                foreach (var item in filteredWindowList.ToArray())
                 {
                     try
                     {
