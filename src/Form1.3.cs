@@ -639,7 +639,8 @@ namespace windowinvert
 
             XmlWriterSettings settings = new XmlWriterSettings() { Indent = true, IndentChars = "    " };
 
-            XmlWriter writer = XmlWriter.Create( saveFileDialog.FileName, settings );
+            // The writer is closed also when a write throws.
+            using XmlWriter writer = XmlWriter.Create( saveFileDialog.FileName, settings );
             writer.WriteStartDocument();
 
             writer.WriteComment( Application.CompanyName );
@@ -699,7 +700,7 @@ namespace windowinvert
             foreach( string itemStr in savedSettings.itemList ) {
                 string[] itemElements = itemStr.Split( ",".ToCharArray() );
                 if( itemElements.Count() == whitelistElements ) {
-                    whitelistTexts.Add( itemElements[ indexDataProcessName ] + itemElements[ indexDataWindowName ] );
+                    whitelistTexts.Add( itemElements[ indexDataProcessName ] + "," + itemElements[ indexDataWindowName ] );
                 }
             }
 
@@ -709,6 +710,8 @@ namespace windowinvert
             else
                 xmlReader = XmlReader.Create( openFileDialog.FileName );
 
+            // The reader is closed also when a malformed file makes Read throw.
+            using( xmlReader )
             while( xmlReader.Read() ) {
 
                 try {
@@ -730,9 +733,9 @@ namespace windowinvert
                             if( itemElements.Count() != whitelistElements )
                                 continue;
 
-                            // The key is the process name and window name joined with no
-                            // separator.
-                            string listText = itemElements[ indexDataProcessName ] + itemElements[ indexDataWindowName ];
+                            // The key is the process name and window name joined with a comma,
+                            // which neither of them holds.
+                            string listText = itemElements[ indexDataProcessName ] + "," + itemElements[ indexDataWindowName ];
                             if( !whitelistTexts.Contains( listText ) ) {
                                 savedSettings.itemList.Add( text );
                                 whitelistTexts.Add( listText );

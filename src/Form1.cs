@@ -23,8 +23,10 @@ namespace windowinvert
                 {
                     using (Graphics graphics = Graphics.FromImage(bitmap))
                     {
-                        Brush brush = new SolidBrush(Color.Black);
-                        graphics.FillRectangle(brush, 0, 0, 64, 64);
+                        using (Brush brush = new SolidBrush(Color.Black))
+                        {
+                            graphics.FillRectangle(brush, 0, 0, 64, 64);
+                        }
                     }
 
                     using (Graphics graphics = Graphics.FromImage(bitmap))
@@ -59,9 +61,10 @@ namespace windowinvert
         }
         private void setColorFiltering(string keyName, int value)
         {
-            RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(colorFilteringPath);
-
-            registryKey.SetValue(keyName, value);
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(colorFilteringPath))
+            {
+                registryKey.SetValue(keyName, value);
+            }
         }
         /// <summary>
         /// The flag is set before importing, so an import that fails is not tried again on later
