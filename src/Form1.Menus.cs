@@ -169,10 +169,10 @@ namespace windowinvert
                 // entries carry no handler or Tag, so they are informational only.
                 foreach (var item in filteredWindowList)
                 {
-                    ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-                    toolStripMenuItem.Text = "[" + getProcessName(item) + "] ";
-                    toolStripMenuItem.Text += getWindowText(item);
-                    copyCachedItemsMenu.DropDownItems.Add(toolStripMenuItem);
+                    ToolStripMenuItem cachedItemMenu = new ToolStripMenuItem();
+                    cachedItemMenu.Text = "[" + getProcessName(item) + "] ";
+                    cachedItemMenu.Text += getWindowText(item);
+                    copyCachedItemsMenu.DropDownItems.Add(cachedItemMenu);
                 }
                 // A "None" placeholder is added so an empty cache does not open as an empty
                 // drop-down.
@@ -210,18 +210,18 @@ namespace windowinvert
                         }
                         // Tag is a zero-based index into Screen.AllScreens and is shown one-based,
                         // so Tag 0 is labelled "Screen 1".
-                        int num = (int)dropDownItem.Tag;
-                        dropDownItem.Text = LangClass.getTextFromDict("Screen") + " " + (num + 1);
-                        ToolStripMenuItem toolStripMenuItem2 = (ToolStripMenuItem)dropDownItem;
+                        int screenIndex = (int)dropDownItem.Tag;
+                        dropDownItem.Text = LangClass.getTextFromDict("Screen") + " " + (screenIndex + 1);
+                        ToolStripMenuItem screenMenu = (ToolStripMenuItem)dropDownItem;
                         if (form == null)
                         {
-                            toolStripMenuItem2.Checked = false;
+                            screenMenu.Checked = false;
                             continue;
                         }
                         Screen screen = Screen.FromControl(form);
                         // The check mark goes on the screen that currently holds the backdrop,
                         // matched by device name.
-                        toolStripMenuItem2.Checked = Screen.AllScreens[num].DeviceName == screen.DeviceName;
+                        screenMenu.Checked = Screen.AllScreens[screenIndex].DeviceName == screen.DeviceName;
                     }
                     catch
                     {
@@ -316,40 +316,40 @@ namespace windowinvert
                 menuStrip.ForeColor = Color.Black;
                 menuStrip.ItemClicked += InvertedMenuStrip_ItemClicked;
                 form.Controls.Add(menuStrip);
-                ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-                toolStripMenuItem.Text = LangClass.getTextFromDict("Lock");
-                menuStrip.Items.Add(toolStripMenuItem);
-                ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
-                toolStripMenuItem2.Text = LangClass.getTextFromDict("Restore");
+                ToolStripMenuItem lockMenu = new ToolStripMenuItem();
+                lockMenu.Text = LangClass.getTextFromDict("Lock");
+                menuStrip.Items.Add(lockMenu);
+                ToolStripMenuItem restoreMenu = new ToolStripMenuItem();
+                restoreMenu.Text = LangClass.getTextFromDict("Restore");
                 // Menu items are told apart in InvertedMenuStrip_ItemClicked only by Tag type. A
                 // null Tag means Lock, a string means Restore, a bool means the colour toggle, a
                 // Color means a swatch, and an int means sound. The values themselves are not used
                 // apart from the bool.
-                toolStripMenuItem2.Tag = "Cica";
-                menuStrip.Items.Add(toolStripMenuItem2);
-                ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem();
-                toolStripMenuItem3.Text = "Color";
-                toolStripMenuItem3.Name = "colorMenu";
+                restoreMenu.Tag = "Cica";
+                menuStrip.Items.Add(restoreMenu);
+                ToolStripMenuItem colorMenu = new ToolStripMenuItem();
+                colorMenu.Text = "Color";
+                colorMenu.Name = "colorMenu";
                 // Tag false means the colour swatches are hidden; each click flips it.
-                toolStripMenuItem3.Tag = false;
-                toolStripMenuItem3.Image = Resources.colors;
-                toolStripMenuItem3.DisplayStyle = ToolStripItemDisplayStyle.Image;
-                menuStrip.Items.Add(toolStripMenuItem3);
+                colorMenu.Tag = false;
+                colorMenu.Image = Resources.colors;
+                colorMenu.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                menuStrip.Items.Add(colorMenu);
                 initBackgroundColorMenu(menuStrip, colorMenuItemsList);
                 initBackgroundColorMenu(menuStrip, colorSubMenuItemsList);
                 // The margins push each row of swatches to the right of the menu items placed
                 // before it.
                 colorMenuItemsList[0].Margin = new Padding(multiplier, 0, 0, 0);
                 colorSubMenuItemsList[0].Margin = new Padding(70, 0, 0, 0);
-                ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem();
-                toolStripMenuItem4.Text = "Sound";
-                toolStripMenuItem4.Image = Resources.sound;
-                toolStripMenuItem4.DisplayStyle = ToolStripItemDisplayStyle.Image;
-                toolStripMenuItem4.Alignment = ToolStripItemAlignment.Right;
-                toolStripMenuItem4.Margin = new Padding(0, 0, 10, 0);
-                toolStripMenuItem4.Tag = 1234;
-                toolStripMenuItem4.Visible = false;
-                menuStrip.Items.Add(toolStripMenuItem4);
+                ToolStripMenuItem soundMenu = new ToolStripMenuItem();
+                soundMenu.Text = "Sound";
+                soundMenu.Image = Resources.sound;
+                soundMenu.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                soundMenu.Alignment = ToolStripItemAlignment.Right;
+                soundMenu.Margin = new Padding(0, 0, 10, 0);
+                soundMenu.Tag = 1234;
+                soundMenu.Visible = false;
+                menuStrip.Items.Add(soundMenu);
                 menuStrip.Font = Theme.getFont(menuStrip);
                 // The backdrop runs its own modal loop on a separate thread, so it stays
                 // responsive apart from the main form's message loop. Mono's X11 driver is not
@@ -410,32 +410,32 @@ namespace windowinvert
             // (255,0,255), and i=7 gives white.
             for (int i = 0; i < 8; i++)
             {
-                ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-                int num = 0;
+                ToolStripMenuItem swatchMenu = new ToolStripMenuItem();
+                int red = 0;
                 if ((i & 4) == 4)
                 {
-                    num = 255;
+                    red = 255;
                 }
-                int num2 = 0;
+                int green = 0;
                 if ((i & 2) == 2)
                 {
-                    num2 = 255;
+                    green = 255;
                 }
-                int num3 = 0;
+                int blue = 0;
                 if ((i & 1) == 1)
                 {
-                    num3 = 255;
+                    blue = 255;
                 }
-                Color color = Color.FromArgb(num, num2, num3);
-                toolStripMenuItem.Image = ClassMyImages.getFullSquare(color);
-                toolStripMenuItem.BackColor = Color.FromArgb(getWindowMaxNumber, getWindowMaxNumber, getWindowMaxNumber);
+                Color color = Color.FromArgb(red, green, blue);
+                swatchMenu.Image = ClassMyImages.getFullSquare(color);
+                swatchMenu.BackColor = Color.FromArgb(getWindowMaxNumber, getWindowMaxNumber, getWindowMaxNumber);
                 // The Tag holds the Color, which the click handler uses to tell swatches apart
                 // from the other items.
-                toolStripMenuItem.Tag = color;
-                toolStripMenuItem.Visible = false;
-                toolStripMenuItem.DisplayStyle = ToolStripItemDisplayStyle.Image;
-                menuStrip.Items.Add(toolStripMenuItem);
-                menuItemsList.Add(toolStripMenuItem);
+                swatchMenu.Tag = color;
+                swatchMenu.Visible = false;
+                swatchMenu.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                menuStrip.Items.Add(swatchMenu);
+                menuItemsList.Add(swatchMenu);
             }
         }
 
@@ -495,27 +495,27 @@ namespace windowinvert
                 }
                 if (e.ClickedItem.Tag is bool)
                 {
-                    // flag is the old state, so "!flag" is the new visibility. The base swatches
+                    // shown is the old state, so "!shown" is the new visibility. The base swatches
                     // always follow it. The shade row follows only after a base colour has been
                     // picked, and the sound item follows too.
-                    bool flag = (bool)e.ClickedItem.Tag;
-                    e.ClickedItem.Tag = !flag;
+                    bool shown = (bool)e.ClickedItem.Tag;
+                    e.ClickedItem.Tag = !shown;
                     foreach (ToolStripItem item in ((MenuStrip)getInvertedForm().Controls[0]).Items)
                     {
                         if (item.Tag is Color)
                         {
                             if (colorMenuItemsList.Contains(item))
                             {
-                                item.Visible = !flag;
+                                item.Visible = !shown;
                             }
                             else if (colorMenuClicked)
                             {
-                                item.Visible = !flag;
+                                item.Visible = !shown;
                             }
                         }
                         else if (item.Tag is int)
                         {
-                            item.Visible = !flag;
+                            item.Visible = !shown;
                         }
                     }
                     restoreInvertedForm();
@@ -534,46 +534,46 @@ namespace windowinvert
                     // colour because the loop ends first.
                     if (colorMenuItemsList.Contains(e.ClickedItem))
                     {
-                        int num = color.R;
-                        int num2 = color.G;
-                        int num3 = color.B;
-                        int num4 = 32;
+                        int red = color.R;
+                        int green = color.G;
+                        int blue = color.B;
+                        int step = 32;
                         for (int i = 0; i < 8; i++)
                         {
-                            Color color2 = Color.FromArgb(255, num, num2, num3);
-                            colorSubMenuItemsList[i].Image = ClassMyImages.getFullSquare(color2);
-                            colorSubMenuItemsList[i].Tag = color2;
+                            Color shade = Color.FromArgb(255, red, green, blue);
+                            colorSubMenuItemsList[i].Image = ClassMyImages.getFullSquare(shade);
+                            colorSubMenuItemsList[i].Tag = shade;
                             colorSubMenuItemsList[i].Visible = true;
                             if (prevColorMenuItem != e.ClickedItem || color.ToArgb() == Color.Black.ToArgb())
                             {
                                 if (color.ToArgb() != Color.White.ToArgb())
                                 {
-                                    if (num < 255)
+                                    if (red < 255)
                                     {
-                                        num += num4;
+                                        red += step;
                                     }
-                                    if (num2 < 255)
+                                    if (green < 255)
                                     {
-                                        num2 += num4;
+                                        green += step;
                                     }
-                                    if (num3 < 255)
+                                    if (blue < 255)
                                     {
-                                        num3 += num4;
+                                        blue += step;
                                     }
                                     continue;
                                 }
                             }
-                            if (num > 0)
+                            if (red > 0)
                             {
-                                num -= num4;
+                                red -= step;
                             }
-                            if (num2 > 0)
+                            if (green > 0)
                             {
-                                num2 -= num4;
+                                green -= step;
                             }
-                            if (num3 > 0)
+                            if (blue > 0)
                             {
-                                num3 -= num4;
+                                blue -= step;
                             }
                         }
                         // Tracking the previous click makes repeated clicks on one base colour
@@ -591,9 +591,8 @@ namespace windowinvert
                     {
                         // Only a shade swatch actually sets the backdrop colour, and the colour is
                         // saved so the next backdrop opens with it.
-                        Color color3 = (Color)e.ClickedItem.Tag;
-                        getInvertedForm().BackColor = color3;
-                        savedSettings.InvertPanelColor = color3;
+                        getInvertedForm().BackColor = color;
+                        savedSettings.InvertPanelColor = color;
                         savedSettings.Save();
                     }
                     restoreInvertedForm();
@@ -617,13 +616,13 @@ namespace windowinvert
 
         private void restoreInvertedForm()
         {
-            IntPtr intPtr = getInvertedFormHandle();
-            if (!(intPtr == IntPtr.Zero))
+            IntPtr invertedFormHandle = getInvertedFormHandle();
+            if (invertedFormHandle != IntPtr.Zero)
             {
                 // Flag 2 (MONITOR_DEFAULTTONEAREST) always returns a monitor handle. Only cached
                 // windows on the same monitor as the backdrop, and shown in Normal state, are
                 // brought forward over it.
-                IntPtr hmonitor = MonitorFromWindow(intPtr, 2u);
+                IntPtr hmonitor = MonitorFromWindow(invertedFormHandle, 2u);
                 // A copy is walked: the backdrop's thread runs this while the main thread changes
                 // the cache.
                 foreach (var item in filteredWindowList.ToArray())
@@ -633,7 +632,7 @@ namespace windowinvert
                         // The sleep of `multiplier` ms per cached window runs before any checks,
                         // so restoring time grows with the size of the cache.
                         Thread.Sleep(multiplier);
-                        if (!(item == intPtr) && MonitorFromWindow(item, 2u) == hmonitor)
+                        if (item != invertedFormHandle && MonitorFromWindow(item, 2u) == hmonitor)
                         {
                             if (GetPlacement(item).showCmd == ShowWindowCommands.Normal)
                             {
@@ -736,7 +735,6 @@ namespace windowinvert
         {
             try
             {
-                int num = 9;
                 foreach (ToolStripItem item in clipboardMenu.DropDownItems)
                 {
                     try
@@ -747,7 +745,7 @@ namespace windowinvert
                         }
                         // The tags are 0-based custom filter slots. The saved filter type is
                         // offset by 9, so for example type 10 highlights slot 1.
-                        if ((int)item.Tag == savedSettings.winToolsFilterType - num)
+                        if ((int)item.Tag == savedSettings.winToolsFilterType - (int)FilterType.Custom1)
                         {
                             item.BackgroundImage = ClassMyImages.menuBackImage(item, Color.Green);
                         }
@@ -758,27 +756,27 @@ namespace windowinvert
                     }
                     catch { }
                 }
-                bool flag = false;
+                bool clipboardFits = false;
                 try
                 {
-                    flag = Clipboard.ContainsText();
-                    if (flag)
+                    clipboardFits = Clipboard.ContainsText();
+                    if (clipboardFits)
                     {
                         // The load items are enabled only when the clipboard text splits into 11
                         // to 39 comma-separated parts. This is a rough pre-check; the exact count
                         // of 25 values is checked when loading.
-                        int num2 = Clipboard.GetText().Split(",".ToCharArray()).Count();
-                        flag = num2 > 10 && num2 < 40;
+                        int partCount = Clipboard.GetText().Split(",".ToCharArray()).Count();
+                        clipboardFits = partCount > 10 && partCount < 40;
                     }
                 }
                 catch
                 {
-                    flag = false;
+                    clipboardFits = false;
                 }
-                loadCustom1Menu.Enabled = flag;
-                loadCustom2Menu.Enabled = flag;
-                loadCustom3Menu.Enabled = flag;
-                loadCustom4Menu.Enabled = flag;
+                loadCustom1Menu.Enabled = clipboardFits;
+                loadCustom2Menu.Enabled = clipboardFits;
+                loadCustom3Menu.Enabled = clipboardFits;
+                loadCustom4Menu.Enabled = clipboardFits;
             }
             catch { }
         }
@@ -787,7 +785,7 @@ namespace windowinvert
         {
             try
             {
-                bool flag = true;
+                bool loaded = true;
                 lbInfo.Text = "";
                 if (e.ClickedItem is ToolStripSeparator)
                 {
@@ -801,17 +799,17 @@ namespace windowinvert
                 else if (e.ClickedItem.Name.Contains("load"))
                 {
                     int number = (int)e.ClickedItem.Tag;
-                    flag = loadCustomFilterFromClipboard(number);
+                    loaded = loadCustomFilterFromClipboard(number);
                 }
                 else if (e.ClickedItem.Name.Contains("copy"))
                 {
-                    int number2 = (int)e.ClickedItem.Tag;
-                    Clipboard.SetText(copyCustomFilter(number2));
+                    int number = (int)e.ClickedItem.Tag;
+                    Clipboard.SetText(copyCustomFilter(number));
                 }
-                // flag stays true for copy actions and becomes false only when a load fails. In
+                // loaded stays true for copy actions and becomes false only when a load fails. In
                 // that case the OK message is skipped because an error dialog has already been
                 // shown.
-                if (flag)
+                if (loaded)
                 {
                     lbInfo.Text = e.ClickedItem.Text + ": " + LangClass.getTextFromDict("OK");
                 }
@@ -832,7 +830,7 @@ namespace windowinvert
             // The stored filter is 25 comma-separated integers in hundredths, in row-major 5x5
             // order. For example, 109 becomes " 1.09f", and -93 becomes "-0.93f" with no leading
             // space, so the columns line up.
-            string[] array = savedSettings.customFilters[number].Split(",".ToCharArray());
+            string[] values = savedSettings.customFilters[number].Split(",".ToCharArray());
             stringBuilder.Append("// Custom ");
             stringBuilder.AppendLine((number + 1).ToString());
             for (int i = 0; i < 5; i++)
@@ -840,13 +838,13 @@ namespace windowinvert
                 stringBuilder.Append("{ ");
                 for (int j = 0; j < 5; j++)
                 {
-                    float num = Convert.ToSingle(array[i * 5 + j]) / 100f;
-                    string text = num.ToString("n2", numberFormatInfo);
-                    if (num >= 0f)
+                    float value = Convert.ToSingle(values[i * 5 + j]) / 100f;
+                    string valueText = value.ToString("n2", numberFormatInfo);
+                    if (value >= 0f)
                     {
                         stringBuilder.Append(" ");
                     }
-                    stringBuilder.Append(text);
+                    stringBuilder.Append(valueText);
                     stringBuilder.Append("f");
                     if (j != 4)
                     {
@@ -876,83 +874,81 @@ namespace windowinvert
 
         private bool loadCustomFilterFromClipboard(int number)
         {
-            bool result = false;
             if (!Clipboard.ContainsText())
             {
-                return result;
+                return false;
             }
             // Format 2's "f" suffixes and the braces, angle brackets and line breaks all become
             // separators, so formats 1, 2 and 3 all reduce to a flat list of numbers.
-            string[] array = Clipboard.GetText().Replace("f", "").Replace("<", ",").Replace(">", ",")
+            string[] tokens = Clipboard.GetText().Replace("f", "").Replace("<", ",").Replace(">", ",")
                 .Replace("{", ",")
                 .Replace("}", ",")
                 .Replace(Environment.NewLine, ",")
                 .Split(",".ToCharArray());
             List<float> list = new List<float>();
-            string[] array2 = array;
-            foreach (string text in array2)
+            foreach (string token in tokens)
             {
                 try
                 {
-                    if (string.IsNullOrWhiteSpace(text))
+                    if (string.IsNullOrWhiteSpace(token))
                     {
                         continue;
                     }
-                    string text2 = text.Trim();
+                    string valueText = token.Trim();
                     // Decimals are turned into hundredths by text instead of by float parsing,
                     // which avoids culture and rounding differences. For example, "-0.5" loses the
                     // sign to become "0.5", is padded to "0.50", and becomes "050", which gives
                     // -50. Digits past the second decimal are cut, not rounded. Tokens without a
                     // "." are taken as hundredths already.
-                    if (text2.Contains("."))
+                    if (valueText.Contains("."))
                     {
-                        bool flag = text2.StartsWith("-");
-                        text2 = text2.Replace("-", "");
-                        text2 = text2.TrimStart('0');
-                        if (text2.StartsWith("."))
+                        bool negative = valueText.StartsWith("-");
+                        valueText = valueText.Replace("-", "");
+                        valueText = valueText.TrimStart('0');
+                        if (valueText.StartsWith("."))
                         {
-                            text2 = "0" + text2;
+                            valueText = "0" + valueText;
                         }
-                        if (text2.Length < 4)
+                        if (valueText.Length < 4)
                         {
-                            text2 += "0";
+                            valueText += "0";
                         }
-                        if (text2.Length < 4)
+                        if (valueText.Length < 4)
                         {
-                            text2 += "0";
+                            valueText += "0";
                         }
-                        if (text2.Length > 4)
+                        if (valueText.Length > 4)
                         {
-                            text2 = text2.Substring(0, 4);
+                            valueText = valueText.Substring(0, 4);
                         }
-                        text2 = text2.Replace(".", "");
-                        if (flag)
+                        valueText = valueText.Replace(".", "");
+                        if (negative)
                         {
-                            text2 = "-" + text2;
+                            valueText = "-" + valueText;
                         }
                     }
                     // A token that does not parse is skipped silently, so stray text only shows up
                     // through the count check below.
-                    list.Add(Convert.ToSingle(text2));
+                    list.Add(Convert.ToSingle(valueText));
                 }
                 catch
                 {
                 }
             }
-            bool flag2 = false;
-            float num = -200f;
-            float num2 = 200f;
+            bool outOfRange = false;
+            float min = -200f;
+            float max = 200f;
             foreach (float item in list)
             {
-                if (item < num || item > num2)
+                if (item < min || item > max)
                 {
-                    flag2 = true;
+                    outOfRange = true;
                     break;
                 }
             }
             // Exactly 25 values, each within -200 to 200 hundredths (that is, -2.00 to 2.00), are
             // needed. Anything else shows the help text and leaves the stored filter unchanged.
-            if (!(list.Count == 25) | flag2)
+            if (list.Count != 25 || outOfRange)
             {
                 StringBuilder stringBuilder = new StringBuilder();
                 stringBuilder.AppendLine(LangClass.getTextFromDict("SupportedFormats"));
@@ -976,7 +972,7 @@ namespace windowinvert
                 stringBuilder.AppendLine("-200 - +200");
                 // The examples are captured before the closing prompt is added, so only the format
                 // help goes to the clipboard if the user agrees.
-                string text3 = stringBuilder.ToString();
+                string formatHelp = stringBuilder.ToString();
                 stringBuilder.Append(Environment.NewLine);
                 stringBuilder.Append(Environment.NewLine);
                 stringBuilder.AppendLine(LangClass.getTextFromDict("CopyInfoClipboard"));
@@ -986,29 +982,28 @@ namespace windowinvert
                 {
                     try
                     {
-                        Clipboard.SetText(text3);
+                        Clipboard.SetText(formatHelp);
                     }
                     catch { }
                 }
-                return result;
+                return false;
             }
-            StringBuilder stringBuilder2 = new StringBuilder();
-            foreach (float item2 in list)
+            StringBuilder customFilter = new StringBuilder();
+            foreach (float value in list)
             {
-                if (stringBuilder2.Length != 0)
+                if (customFilter.Length != 0)
                 {
-                    stringBuilder2.Append(",");
+                    customFilter.Append(",");
                 }
                 // Values are already whole hundredths, so rounding only affects plain integer
                 // input that had a fractional part.
-                stringBuilder2.Append(Math.Round(item2));
+                customFilter.Append(Math.Round(value));
             }
 
-            savedSettings.customFilters[number] = stringBuilder2.ToString();
+            savedSettings.customFilters[number] = customFilter.ToString();
             savedSettings.Save();
             loadCustomFilter(number);
-            result = true;
-            return result;
+            return true;
         }
 
         private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -1081,13 +1076,13 @@ namespace windowinvert
                 {
                     // The loop runs from the end, so RemoveAt does not shift indexes that have not
                     // been visited yet. Handles whose windows are no longer visible are dropped.
-                    for (int num = filteredWindowList.Count - 1; num >= 0; num--)
+                    for (int index = filteredWindowList.Count - 1; index >= 0; index--)
                     {
                         try
                         {
-                            if (!IsWindowVisible(filteredWindowList[num]))
+                            if (!IsWindowVisible(filteredWindowList[index]))
                             {
-                                filteredWindowList.RemoveAt(num);
+                                filteredWindowList.RemoveAt(index);
                             }
                         }
                         catch
@@ -1107,21 +1102,21 @@ namespace windowinvert
             try
             {
                 backgroundImageCtxMenu.DropDownItems.Clear();
-                ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-                toolStripMenuItem.Text = LangClass.getTextFromDict("None");
+                ToolStripMenuItem noImageMenu = new ToolStripMenuItem();
+                noImageMenu.Text = LangClass.getTextFromDict("None");
                 // Tag -1 stands for no image. savedSettings.backgroundImageNumber less than 0
                 // means none is selected.
-                toolStripMenuItem.Tag = -1;
-                toolStripMenuItem.Checked = savedSettings.backgroundImageNumber < 0;
-                backgroundImageCtxMenu.DropDownItems.Add(toolStripMenuItem);
+                noImageMenu.Tag = -1;
+                noImageMenu.Checked = savedSettings.backgroundImageNumber < 0;
+                backgroundImageCtxMenu.DropDownItems.Add(noImageMenu);
                 backgroundImageCtxMenu.DropDownItems.Add("-");
                 for (int i = 0; i < normalBackImages.Count; i++)
                 {
-                    ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
-                    toolStripMenuItem2.Text = LangClass.getTextFromDict("Image") + " " + (i + 1);
-                    toolStripMenuItem2.Tag = i;
-                    toolStripMenuItem2.Checked = savedSettings.backgroundImageNumber == i;
-                    backgroundImageCtxMenu.DropDownItems.Add(toolStripMenuItem2);
+                    ToolStripMenuItem imageMenu = new ToolStripMenuItem();
+                    imageMenu.Text = LangClass.getTextFromDict("Image") + " " + (i + 1);
+                    imageMenu.Tag = i;
+                    imageMenu.Checked = savedSettings.backgroundImageNumber == i;
+                    backgroundImageCtxMenu.DropDownItems.Add(imageMenu);
                 }
             }
             catch
