@@ -14,7 +14,7 @@ namespace windowinvert
     public partial class Form1 : Form
     {
 
-        private Bitmap convertBitmapToGraysca(Bitmap original)
+        private Bitmap convertBitmapToGrayscale(Bitmap original)
         {
             //create a blank bitmap the same size as original
             Bitmap newBitmap = new Bitmap(original.Width, original.Height);
@@ -234,7 +234,7 @@ namespace windowinvert
 
                 // The program's own inverted-screen window and a zero handle are never given a
                 // saved record.
-                if ((nint)getInvertedFormHandle() == currentForegroundWindow || currentForegroundWindow == IntPtr.Zero)
+                if (getInvertedFormHandle() == currentForegroundWindow || currentForegroundWindow == IntPtr.Zero)
                 {
                     actionTick();
                     return;
@@ -261,12 +261,12 @@ namespace windowinvert
                 // on.
                 if (index < 0)
                 {
-                    string[] defaultDataA = getDefaultData().Split(new char[] { ',' });
-                    defaultDataA[indexDataProcessName] = processName;
-                    defaultDataA[indexDataWindowName] = windowName;
-                    savedSettings.itemList.Add(string.Join(",", defaultDataA));
+                    string[] newData = getDefaultData().Split(new char[] { ',' });
+                    newData[indexDataProcessName] = processName;
+                    newData[indexDataWindowName] = windowName;
+                    savedSettings.itemList.Add(string.Join(",", newData));
                     index = savedSettings.itemList.Count - 1;
-                    oneData = defaultDataA;
+                    oneData = newData;
                 }
                 else
                 {
@@ -391,7 +391,7 @@ namespace windowinvert
                 oneData.Append("-1");//画面模式
                 oneData.Append(",");
                 oneData.Append("0");//禁止调整大小
-                defaultData = oneData.ToString(); ;
+                defaultData = oneData.ToString();
 
                 
             }
@@ -545,9 +545,9 @@ namespace windowinvert
                 //add transparent style
                 int GWL_EXSTYLE = -20;
                 int WS_EX_LAYERED = 0x00080000;
-                int WS_EX_TRANSPARENTT = 0x00000020;
+                int WS_EX_TRANSPARENT = 0x00000020;
                 int exStyle = GetWindowLong(backForm.Handle, GWL_EXSTYLE);
-                SetWindowLong(backForm.Handle, GWL_EXSTYLE, exStyle | WS_EX_LAYERED | WS_EX_TRANSPARENTT);
+                SetWindowLong(backForm.Handle, GWL_EXSTYLE, exStyle | WS_EX_LAYERED | WS_EX_TRANSPARENT);
             }
             else
             {
@@ -555,11 +555,11 @@ namespace windowinvert
                 //delete transparent style
                 int GWL_EXSTYLE = -20;
                 int WS_EX_LAYERED = 0x00080000;
-                int WS_EX_TRANSPARENTT = 0x00000020;
+                int WS_EX_TRANSPARENT = 0x00000020;
                 int exStyle = GetWindowLong(backForm.Handle, GWL_EXSTYLE);
                 // Both style bits are cleared so an opaque backdrop takes clicks again and the
                 // click-to-close modes work.
-                SetWindowLong(backForm.Handle, GWL_EXSTYLE, exStyle & (~WS_EX_LAYERED & ~WS_EX_TRANSPARENTT));
+                SetWindowLong(backForm.Handle, GWL_EXSTYLE, exStyle & (~WS_EX_LAYERED & ~WS_EX_TRANSPARENT));
 
                 //add background picture
                 if (savedSettings.backgroundImageNumber >= 0)
@@ -736,7 +736,7 @@ namespace windowinvert
                 return;
             }
             savedSettings.hotkeyDataList.Clear();
-            string altModifierValueString = 6.ToString();
+            string ctrlShiftModifierValueString = "6";
             int[] keyCodeArr = new int[] { Convert.ToInt32(Keys.F5), Convert.ToInt32(Keys.F6), Convert.ToInt32(Keys.F7), Convert.ToInt32(Keys.F8), Convert.ToInt32(Keys.F9) };
 
             for (int index = 0; index < hotkeyNumber; index++)
@@ -744,7 +744,7 @@ namespace windowinvert
                 StringBuilder oneData = new StringBuilder();
                 oneData.Append("1");
                 oneData.Append(",");
-                oneData.Append(altModifierValueString);
+                oneData.Append(ctrlShiftModifierValueString);
                 oneData.Append(",");
                 oneData.Append(keyCodeArr[index].ToString());
                 savedSettings.hotkeyDataList.Add(oneData.ToString());
@@ -764,7 +764,7 @@ namespace windowinvert
             
             setdataGridViewTheme();
 
-            Dictionary<string, Image> imgDictTmp = lightImageDict;
+            Dictionary<string, Image> imageDict = lightImageDict;
 
             if (initOk)
             {
@@ -772,8 +772,8 @@ namespace windowinvert
                 {
                     try
                     {
-                        DataGridViewCell cCell = indexRow.Cells[indexColumnCheckBox];
-                        cCell.Value = getCheckBoxCellImage(cCell as DataGridViewImageCell);
+                        DataGridViewCell checkBoxCell = indexRow.Cells[indexColumnCheckBox];
+                        checkBoxCell.Value = getCheckBoxCellImage(checkBoxCell as DataGridViewImageCell);
                     }
                     catch
                     {
@@ -785,7 +785,7 @@ namespace windowinvert
             {
                 tbSearch.BackColor = Theme.addGreyLevel(BackColor, 30);
                 tbSearch.ForeColor = Color.White;
-                imgDictTmp = darkImageDict;
+                imageDict = darkImageDict;
             }
             else
             {
@@ -795,13 +795,13 @@ namespace windowinvert
 
             foreach (ToolStripDropDownButton oneButton in toolStripDropDownButtonList)
             {
-                oneButton.Image = imgDictTmp[oneButton.Name];
+                oneButton.Image = imageDict[oneButton.Name];
             }
             foreach (ToolStripDropDownButton oneButton in statusStripInvertedScreenItemList)
             {
-                oneButton.Image = imgDictTmp[oneButton.Name];
+                oneButton.Image = imageDict[oneButton.Name];
             }
-            aboutMenu.Image = imgDictTmp[aboutMenu.Name];
+            aboutMenu.Image = imageDict[aboutMenu.Name];
         }
 
         private void fontSettings()
@@ -1094,7 +1094,7 @@ namespace windowinvert
                         }
                         if((int)indexMenu.Tag == savedSettings.backgroundPanelColorIndex)
                         {
-                            indexMenu.BackgroundImage = (Image)ClassMyImages.menuBackImage(indexMenu, Color.Red);
+                            indexMenu.BackgroundImage = ClassMyImages.menuBackImage(indexMenu, Color.Red);
                         }
                         else
                         {
@@ -1167,22 +1167,22 @@ namespace windowinvert
                 {
                     return;
                 }
-                ToolStripItem rootMenuO = clickedItem;
-                while (rootMenuO.OwnerItem != null)
+                ToolStripItem rootMenu = clickedItem;
+                while (rootMenu.OwnerItem != null)
                 {
-                    rootMenuO = rootMenuO.OwnerItem;
+                    rootMenu = rootMenu.OwnerItem;
                 }
-                if (!(rootMenuO is ToolStripMenuItem))
+                if (!(rootMenu is ToolStripMenuItem))
                 {
                     return;
                 }
-                if (rootMenuO.Owner is ContextMenuStrip)
+                if (rootMenu.Owner is ContextMenuStrip)
                 {
-                    ((ContextMenuStrip)rootMenuO.Owner).Close();
+                    ((ContextMenuStrip)rootMenu.Owner).Close();
                 }
                 else
                 {
-                    ((ToolStripMenuItem)rootMenuO).HideDropDown();
+                    ((ToolStripMenuItem)rootMenu).HideDropDown();
 
                 }
             }
@@ -1218,9 +1218,9 @@ namespace windowinvert
                 }
                 else
                 {
-                    bool isMagnifier1 = isMagnifier();
-                    startMagnifierCtxMenu.Visible = !isMagnifier1;
-                    stopMagnifierCtxMenu.Visible = isMagnifier1;
+                    bool magnifierRunning = isMagnifier();
+                    startMagnifierCtxMenu.Visible = !magnifierRunning;
+                    stopMagnifierCtxMenu.Visible = magnifierRunning;
                 }
 
                 disableAutoModeCtxMenu.Checked = savedSettings.disableAutoMode;

@@ -248,7 +248,7 @@ namespace windowinvert
         private ToolStripItem prevColorMenuItem;
         private object checkBoxImage;
 
-        private Icon disabledlIcon;
+        private Icon disabledIcon;
         private string defaultData;
         private bool initOk;
         private bool blockRowValueChanged;

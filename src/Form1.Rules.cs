@@ -22,7 +22,7 @@ namespace windowinvert
     public partial class Form1 : Form
     {
         
-        #region customfilter Events
+        #region backgroundPanel Events
         private void backgroundPanelCtxMenu_DropDownOpening( object sender, EventArgs e )
         {
             try {
@@ -63,7 +63,7 @@ namespace windowinvert
                 FormMessage.ExceptionTextOut( exc );
             }
         }
-        #endregion customfilter
+        #endregion backgroundPanel
         private void filtersMenu_DropDownOpening( object sender, EventArgs e )
         {
             try {
@@ -685,7 +685,7 @@ namespace windowinvert
                 return;
             }
 
-            int duoCount = 0;
+            int changedFilterCount = 0;
             int rowCount = 0;
             List<string> customFilters = new List<string>();
 
@@ -750,8 +750,8 @@ namespace windowinvert
                                 continue;
 
                             string text = xmlReader.ReadString();
-                            string[] customElements2 = text.Split( ",".ToCharArray() );
-                            if( customElements2.Count() != customElements )
+                            string[] filterElements = text.Split( ",".ToCharArray() );
+                            if( filterElements.Count() != customElements )
                                 continue;
 
                             customFilters.Add( text );
@@ -764,13 +764,13 @@ namespace windowinvert
             xmlReader.Close();
 
             // Custom filters are replaced only when exactly 4 were read. Each slot counts only if
-            // its text differs. For example, if 1 of the 4 changed, duoCount becomes 1.
+            // its text differs. For example, if 1 of the 4 changed, changedFilterCount becomes 1.
             if( customFilters.Count == 4 ) {
                 for( int index = 0; index < 4; index++ ) {
 
                     if( savedSettings.customFilters[ index ] != customFilters[ index ] ) {
                         savedSettings.customFilters[ index ] = customFilters[ index ];
-                        duoCount++;
+                        changedFilterCount++;
                     }
                 }
             }
@@ -781,7 +781,7 @@ namespace windowinvert
             loadCustomFilters();
 
             // Shows new rules added / custom filter slots changed, for example "3 / 1".
-            lbInfo.Text = importMenu.Text + ": " + rowCount.ToString() + " / " + duoCount.ToString();
+            lbInfo.Text = importMenu.Text + ": " + rowCount.ToString() + " / " + changedFilterCount.ToString();
 
         }
 

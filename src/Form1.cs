@@ -48,15 +48,15 @@ namespace windowinvert
 
                     DestroyIcon(intPtr);
 
-                    disabledlIcon = newIcon;
+                    disabledIcon = newIcon;
                 }
 
             }
             catch
             {
-                // Any failure while drawing falls back to the packaged icon, so disabledlIcon is
+                // Any failure while drawing falls back to the packaged icon, so disabledIcon is
                 // always assigned.
-                disabledlIcon = Properties.Resources.iconmulti;
+                disabledIcon = Properties.Resources.iconmulti;
             }
         }
         private void setColorFiltering(string keyName, int value)
@@ -689,13 +689,13 @@ namespace windowinvert
             excludeFalseImage = ClassMyImages.getFullSquare(Color.Transparent);
             excludeTrueImage = ClassMyImages.getCross(Color.Red);
 
-            Color color1g = Color.Green;
-            Color color2og = Color.Orange;
+            Color green = Color.Green;
+            Color orange = Color.Orange;
 
-            equalImage = getEqualImage(color1g);
-            containsImage = getContainsImage(color1g, color2og);
-            startWithImage = getStartWithImage(color1g, color2og);
-            endWithImage = getEndWithImage(color1g, color2og);
+            equalImage = getEqualImage(green);
+            containsImage = getContainsImage(green, orange);
+            startWithImage = getStartWithImage(green, orange);
+            endWithImage = getEndWithImage(green, orange);
 
             headerNameTypeImages = new Image[] { equalImage, containsImage, startWithImage, endWithImage };
         }
@@ -914,7 +914,7 @@ namespace windowinvert
 
             int customFilterIndex = (int)FilterType.Custom1;
 
-            float devide = 100f;
+            float divisor = 100f;
 
             MAGCOLOREFFECT matrix = winToolsFilterList[customFilterIndex + index];
 
@@ -933,7 +933,7 @@ namespace windowinvert
                         value = max;
                     }
 
-                    matrix.transform[j, i] = value / devide;
+                    matrix.transform[j, i] = value / divisor;
                 }
             }
         }

@@ -133,8 +133,8 @@ namespace windowinvert
 
 				// Index 1 of keyNames is "Ctrl". Reordering keyNames changes this label and also
 				// the modifier bit that each hotkey checkbox maps to.
-				string hakeyText = FormSettings.keyNames[1];
-				lbDisableMagnifier.Text = "[ " + hakeyText + " + " + LangClass.getTextFromDict("IconLeftClick") + " ]";
+				string ctrlKeyText = FormSettings.keyNames[1];
+				lbDisableMagnifier.Text = "[ " + ctrlKeyText + " + " + LangClass.getTextFromDict("IconLeftClick") + " ]";
 
 				// This uses the first hotkey group box, so initHotkeys must run before initOthers.
 				// Otherwise the list is empty, the indexer throws, and the catch disables
