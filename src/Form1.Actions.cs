@@ -610,7 +610,7 @@ namespace windowinvert
         {
             try
             {
-                if (savedSettings.closeBackFormInt == (int)closeBackFormEnum.doubleClickToClose)
+                if (savedSettings.closeBackFormInt == (int)closeBackFormEnum.DoubleClick)
                 {
                     closeBackFormIfExist();
                 }
@@ -648,7 +648,7 @@ namespace windowinvert
         {
             try
             {
-                if (savedSettings.closeBackFormInt == (int)closeBackFormEnum.clickToClose)
+                if (savedSettings.closeBackFormInt == (int)closeBackFormEnum.Click)
                 {
                     closeBackFormIfExist();
                 }
@@ -1041,9 +1041,9 @@ namespace windowinvert
                 transparentCtxMenu.Text = LangClass.getTextFromDict("Transparent");
                 transparentLevelCtxMenu.Text = LangClass.getTextFromDict("TransparentLevel");
                 backgroundImageCtxMenu.Text = LangClass.getTextFromDict("BackgroundImage");
-                noneCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.none;
-                clickToCloseCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.clickToClose;
-                doubleClickToCloseCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.doubleClickToClose;
+                noneCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.None;
+                clickToCloseCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.Click;
+                doubleClickToCloseCtxMenu.Checked = savedSettings.closeBackFormInt == (int)closeBackFormEnum.DoubleClick;
                 transparentCtxMenu.Checked = savedSettings.backFormTransparent;
                 foreach (ToolStripItem indexMenu in panelCtxMenuStrip.Items)
                 {

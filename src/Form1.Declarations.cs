@@ -1,4 +1,3 @@
-global using FilterType = windowinvert.WinToolsFilterTypeEnum;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,9 +7,8 @@ namespace windowinvert
 {
     /// <summary>
     /// The 13 filters of winToolsFilterList, in the order of the filter menu and its Tags.
-    /// Form1 calls it FilterType, the settings dialog WinToolsFilterTypeEnum.
     /// </summary>
-    public enum WinToolsFilterTypeEnum
+    public enum FilterType
     {
         GrayScale,
         Invert,

@@ -197,10 +197,7 @@ namespace windowinvert
         {
             None,   // なにもない
             Click, // クリック（マウスダウン）で閉じる
-            DoubleClick, // ダブルクリックで閉じる
-            none = None,
-            clickToClose = Click,
-            doubleClickToClose = DoubleClick
+            DoubleClick // ダブルクリックで閉じる
         }
 
         /// <summary>

@@ -225,10 +225,10 @@ namespace windowinvert
 		{
 			try
 			{
-				cbGrayscale.Tag = WinToolsFilterTypeEnum.GrayScale;
-				cbGrayscaleInverted.Tag = WinToolsFilterTypeEnum.GrayScaleInvert;
-				cbSepia.Tag = WinToolsFilterTypeEnum.Sepia;
-				cbSepiaInverted.Tag = WinToolsFilterTypeEnum.SepiaInvert;
+				cbGrayscale.Tag = FilterType.GrayScale;
+				cbGrayscaleInverted.Tag = FilterType.GrayScaleInvert;
+				cbSepia.Tag = FilterType.Sepia;
+				cbSepiaInverted.Tag = FilterType.SepiaInvert;
 
 				foreach (Control control in gbIgnoredFilters.Controls)
 				{

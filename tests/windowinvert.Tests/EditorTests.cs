@@ -40,8 +40,8 @@ namespace windowinvert.Tests
                 string[] saved = App.list("customFilters")[1].Split(',');
                 Assert.Equal("150", saved[0]);
                 Assert.Equal("-200", saved[24]);
-                Assert.Equal(1.5f, Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom2].transform[0, 0]);
-                Assert.Equal(-2f, Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom2].transform[4, 4]);
+                Assert.Equal(1.5f, Form1.winToolsFilterList[(int)FilterType.Custom2].transform[0, 0]);
+                Assert.Equal(-2f, Form1.winToolsFilterList[(int)FilterType.Custom2].transform[4, 4]);
             }
             finally
             {
@@ -59,7 +59,7 @@ namespace windowinvert.Tests
                 App.whenOpen<FormSimpleEditor>(editor =>
                 {
                     ((ComboBox)editor.Controls["cbSlot"]).SelectedIndex = 2;
-                    ((ComboBox)editor.Controls["cbFilter"]).SelectedIndex = (int)WinToolsFilterTypeEnum.Sepia;
+                    ((ComboBox)editor.Controls["cbFilter"]).SelectedIndex = (int)FilterType.Sepia;
                     editor.DialogResult = DialogResult.Cancel;
                 });
                 openEditor(form, "simpleEditorMenu");
@@ -69,14 +69,14 @@ namespace windowinvert.Tests
                 {
                     ComboBox filter = (ComboBox)editor.Controls["cbFilter"];
                     Assert.Equal(13, filter.Items.Count);
-                    Assert.Equal("Sepia", filter.Items[(int)WinToolsFilterTypeEnum.Sepia]);
+                    Assert.Equal("Sepia", filter.Items[(int)FilterType.Sepia]);
                     ((ComboBox)editor.Controls["cbSlot"]).SelectedIndex = 2;
-                    filter.SelectedIndex = (int)WinToolsFilterTypeEnum.Sepia;
+                    filter.SelectedIndex = (int)FilterType.Sepia;
                     ((Button)editor.AcceptButton).PerformClick();
                 });
                 openEditor(form, "simpleEditorMenu");
-                float[,] sepia = Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Sepia].transform;
-                float[,] custom3 = Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom3].transform;
+                float[,] sepia = Form1.winToolsFilterList[(int)FilterType.Sepia].transform;
+                float[,] custom3 = Form1.winToolsFilterList[(int)FilterType.Custom3].transform;
                 Assert.Equal(sepia.Cast<float>().Select(v => Math.Round(v, 2)), custom3.Cast<float>().Select(v => Math.Round(v, 2)));
                 Assert.StartsWith("39,35,27,0,0,77,69,53,", App.list("customFilters")[2]);
                 Assert.NotSame(sepia, custom3);

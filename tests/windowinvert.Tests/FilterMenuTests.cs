@@ -23,7 +23,7 @@ namespace windowinvert.Tests
             {
                 ToolStripMenuItem select = App.get<ToolStripMenuItem>(form, "selectWinToolsMenu");
                 App.click(select, App.get<ToolStripItem>(form, "sepiaWinToolsMenu"));
-                Assert.Equal((int)WinToolsFilterTypeEnum.Sepia, App.setting<int>("winToolsFilterType"));
+                Assert.Equal((int)FilterType.Sepia, App.setting<int>("winToolsFilterType"));
                 App.call(form, "selectWinToolsMenu_DropDownOpening", select, EventArgs.Empty);
                 Assert.True(App.get<ToolStripMenuItem>(form, "sepiaWinToolsMenu").Checked);
                 Assert.Equal("Custom 2", App.get<ToolStripItem>(form, "custom2WinToolsMenu").Text);
@@ -35,14 +35,14 @@ namespace windowinvert.Tests
                 ToolStripItem custom2 = bottom.DropDownItems.Cast<ToolStripItem>().First(item => 10.Equals(item.Tag));
                 Assert.Equal("[C2]   Custom 2", custom2.Text);
                 App.call(form, "selectWinToolsMenu_DropDownItemClicked", bottom, new ToolStripItemClickedEventArgs(custom2));
-                Assert.Equal((int)WinToolsFilterTypeEnum.Custom2, App.setting<int>("winToolsFilterType"));
+                Assert.Equal((int)FilterType.Custom2, App.setting<int>("winToolsFilterType"));
 
                 // The tray's Select Filter.
                 ToolStripMenuItem tray = App.get<ToolStripMenuItem>(form, "selectFilterCtxMenu");
                 App.click(tray, null);
                 ToolStripItem gray = tray.DropDownItems.Cast<ToolStripItem>().First(item => 0.Equals(item.Tag));
                 App.call(form, "selectWinToolsMenu_DropDownItemClicked", tray, new ToolStripItemClickedEventArgs(gray));
-                Assert.Equal((int)WinToolsFilterTypeEnum.GrayScale, App.setting<int>("winToolsFilterType"));
+                Assert.Equal((int)FilterType.GrayScale, App.setting<int>("winToolsFilterType"));
             }
             finally
             {
@@ -60,7 +60,7 @@ namespace windowinvert.Tests
                 Clipboard.SetText(format3);
                 clipboard(form, "loadCustom1Menu");
                 Assert.Equal(format3, App.list("customFilters")[0]);
-                Assert.Equal(1.09f, Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom1].transform[0, 0]);
+                Assert.Equal(1.09f, Form1.winToolsFilterList[(int)FilterType.Custom1].transform[0, 0]);
 
                 // Format 2 is what Copy gives: Custom 1 copied and loaded into Custom 4.
                 clipboard(form, "copyCustom1Menu");
@@ -110,7 +110,7 @@ namespace windowinvert.Tests
                 App.click(filters, App.get<ToolStripItem>(form, "clearCustomFiltersMenu"));
                 Assert.Equal(firstStart, App.list("customFilters").Cast<string>());
                 Assert.Equal("100,0,0,0,0,0,100,0,0,0,0,0,100,0,0,0,0,0,100,0,110,100,0,0,100", App.list("customFilters")[0]);
-                Assert.Equal(1f, Form1.winToolsFilterList[(int)WinToolsFilterTypeEnum.Custom2].transform[0, 0]);
+                Assert.Equal(1f, Form1.winToolsFilterList[(int)FilterType.Custom2].transform[0, 0]);
 
                 App.setSetting("darkTheme", true);
                 App.click(filters, App.get<ToolStripItem>(form, "resetSettingsFiltersMenu"));

@@ -47,7 +47,7 @@ namespace windowinvert.Tests
         public void AutoModeFiltersARuledWindowAndLeavesAnExcludedOneAlone()
         {
             Form1 form = App.start();
-            App.list("itemList").Add(rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.Sepia));
+            App.list("itemList").Add(rule(0, "notes", 0, (int)FilterType.Sepia));
             App.list("itemList").Add(rule(1, "excluded", 0, -1));
             using (Foreign notes = new Foreign("notes", new Rectangle(100, 120, 400, 300)))
             using (Foreign excluded = new Foreign("excluded", new Rectangle(600, 120, 300, 300)))
@@ -109,16 +109,16 @@ namespace windowinvert.Tests
                     Assert.Contains(notes.form.Handle, App.get<List<IntPtr>>(form, "filteredWindowList"));
 
                     // Filter up and down step the rule's filter, skipping the ignored ones (5, 6, 7).
-                    App.list("itemList")[count] = rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.SepiaInvert);
+                    App.list("itemList")[count] = rule(0, "notes", 0, (int)FilterType.SepiaInvert);
                     hotkey(form, HotkeyEnum.FilterUp);
-                    Assert.Equal(rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.HighContrast), App.list("itemList")[count]);
+                    Assert.Equal(rule(0, "notes", 0, (int)FilterType.HighContrast), App.list("itemList")[count]);
                     hotkey(form, HotkeyEnum.FilterDown);
-                    Assert.Equal(rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.SepiaInvert), App.list("itemList")[count]);
-                    App.list("itemList")[count] = rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.Custom4);
+                    Assert.Equal(rule(0, "notes", 0, (int)FilterType.SepiaInvert), App.list("itemList")[count]);
+                    App.list("itemList")[count] = rule(0, "notes", 0, (int)FilterType.Custom4);
                     hotkey(form, HotkeyEnum.FilterUp);
-                    Assert.Equal(rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.GrayScale), App.list("itemList")[count]);
+                    Assert.Equal(rule(0, "notes", 0, (int)FilterType.GrayScale), App.list("itemList")[count]);
                     hotkey(form, HotkeyEnum.FilterDown);
-                    Assert.Equal(rule(0, "notes", 0, (int)WinToolsFilterTypeEnum.Custom4), App.list("itemList")[count]);
+                    Assert.Equal(rule(0, "notes", 0, (int)FilterType.Custom4), App.list("itemList")[count]);
 
                     // The background panel opens behind the window, and a second press closes it.
                     hotkey(form, HotkeyEnum.Background);

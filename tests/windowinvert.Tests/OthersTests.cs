@@ -187,7 +187,7 @@ namespace windowinvert.Tests
 
                 click("disableAutoModeCtxMenu");
                 Assert.True(App.setting<bool>("disableAutoMode"));
-                Assert.Same(App.get<System.Drawing.Icon>(form, "disabledlIcon"), tray.Icon);
+                Assert.Same(App.get<System.Drawing.Icon>(form, "disabledIcon"), tray.Icon);
                 click("disableAutoModeCtxMenu");
                 Assert.False(App.setting<bool>("disableAutoMode"));
 
