@@ -74,8 +74,6 @@ namespace windowinvert
         const string StartWithText = "2";
         const string EndWithText = "3";
 
-        const int getWindowMaxNumber = 200;
-        const int multiplier = 150;
         const int nMaxCount = 256;
         const string plus = " + ";
         const int hotkeyNumber = 5;

@@ -215,7 +215,7 @@ this.defaultFilterViewMenu.Text="Default Filter";
 // toolStripSeparator6
 //
 this.toolStripSeparator6.Name="toolStripSeparator6";
-this.toolStripSeparator6.Size=new System.Drawing.Size(getWindowMaxNumber, 6);
+this.toolStripSeparator6.Size=new System.Drawing.Size(200, 6);
 //
 // invertViewMenu
 //
@@ -664,7 +664,7 @@ this.invertedScreenMenu.DropDownItemClicked+=new System.Windows.Forms.ToolStripI
 //
 this.tbSearch.Font=new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 this.tbSearch.Name="tbSearch";
-this.tbSearch.Size=new System.Drawing.Size(multiplier, 29);
+this.tbSearch.Size=new System.Drawing.Size(150, 29);
 this.tbSearch.TextChanged+=new System.EventHandler(this.tbSearch_TextChanged);
 //
 // aboutMenu

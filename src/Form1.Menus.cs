@@ -339,7 +339,7 @@ namespace windowinvert
                 initBackgroundColorMenu(menuStrip, colorSubMenuItemsList);
                 // The margins push each row of swatches to the right of the menu items placed
                 // before it.
-                colorMenuItemsList[0].Margin = new Padding(multiplier, 0, 0, 0);
+                colorMenuItemsList[0].Margin = new Padding(150, 0, 0, 0);
                 colorSubMenuItemsList[0].Margin = new Padding(70, 0, 0, 0);
                 ToolStripMenuItem soundMenu = new ToolStripMenuItem();
                 soundMenu.Text = "Sound";
@@ -388,7 +388,7 @@ namespace windowinvert
                 form.WindowState = FormWindowState.Maximized;
                 // Under Mono the window manager answers these moves with events of its own: they
                 // are taken here, while the flag is set, so they do not close the backdrop.
-                for (int i = 0; onMono && i < multiplier; i++)
+                for (int i = 0; onMono && i < 150; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(1);
@@ -428,7 +428,7 @@ namespace windowinvert
                 }
                 Color color = Color.FromArgb(red, green, blue);
                 swatchMenu.Image = ClassMyImages.getFullSquare(color);
-                swatchMenu.BackColor = Color.FromArgb(getWindowMaxNumber, getWindowMaxNumber, getWindowMaxNumber);
+                swatchMenu.BackColor = Color.FromArgb(200, 200, 200);
                 // The Tag holds the Color, which the click handler uses to tell swatches apart
                 // from the other items.
                 swatchMenu.Tag = color;
@@ -629,9 +629,9 @@ namespace windowinvert
                 {
                     try
                     {
-                        // The sleep of `multiplier` ms per cached window runs before any checks,
+                        // The sleep of 150 ms per cached window runs before any checks,
                         // so restoring time grows with the size of the cache.
-                        Thread.Sleep(multiplier);
+                        Thread.Sleep(150);
                         if (item != invertedFormHandle && MonitorFromWindow(item, 2u) == hmonitor)
                         {
                             if (GetPlacement(item).showCmd == ShowWindowCommands.Normal)

@@ -901,14 +901,14 @@ namespace windowinvert
         /// <summary>
         /// Loads one of the four custom matrices from its saved string. The string holds 25
         /// comma-separated integers in row-major order, so entry (j, i) is at position j * 5 + i.
-        /// Each value is the matrix entry times 100. It is clamped to [-200, getWindowMaxNumber]
+        /// Each value is the matrix entry times 100. It is clamped to [-200, 200]
         /// and then divided by 100. For example, "110" becomes 1.10 and "-350" becomes -2.00. The
         /// matrix object from winToolsFilterList is changed in place.
         /// </summary>
         public static void loadCustomFilter(int index) // index = 0 .. 3
         {
             int min = -200;
-            int max = getWindowMaxNumber;
+            int max = 200;
 
             string[] filterData = savedSettings.customFilters[index].Split(',');
 
