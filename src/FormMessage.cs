@@ -64,7 +64,7 @@ namespace windowinvert
         }
 
         /// <summary>
-        /// Shows the text of an exception that a job caught.
+        /// Shows the text of an exception that a handler caught.
         /// </summary>
         public static void ExceptionTextOut(Exception ex)
         {

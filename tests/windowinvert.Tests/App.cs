@@ -102,7 +102,7 @@ namespace windowinvert.Tests
 
         /// <summary>
         /// Runs the action on the next form of the type, once it is open: the way a test uses a
-        /// modal dialog that a job opens.
+        /// modal dialog that a menu item opens.
         /// </summary>
         public static void whenOpen<T>(Action<T> action) where T : Form
         {

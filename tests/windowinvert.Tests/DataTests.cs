@@ -29,7 +29,7 @@ namespace windowinvert.Tests
         }
 
         /// <summary>
-        /// Fills the file dialog that the job opens with the path and presses its button.
+        /// Fills the file dialog that the import or export opens with the path and presses its button.
         /// </summary>
         static void fileDialog(string path)
         {

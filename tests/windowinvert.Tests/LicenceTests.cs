@@ -26,7 +26,7 @@ namespace windowinvert.Tests
         }
 
         [Fact]
-        public void FirstStartIsInTheTrialAndJobsRun()
+        public void FirstStartIsInTheTrialAndFeaturesRun()
         {
             Form1 form = App.start();
             try
@@ -43,7 +43,7 @@ namespace windowinvert.Tests
         }
 
         [Fact]
-        public void TrialPastItsDaysRefusesJobs()
+        public void TrialPastItsDaysRefusesFeatures()
         {
             string saved = firstStart();
             setFirstStart(DateTime.Now.AddDays(-ClassKey.sharewareDays.Days - 1).ToString("o", CultureInfo.InvariantCulture));
@@ -58,7 +58,7 @@ namespace windowinvert.Tests
                 Assert.True(reminder.Available);
                 Assert.NotNull(reminder.Image);
 
-                // Jobs behind the check: the filter menu's items and the background panel.
+                // Features behind the check: the filter menu's items and the background panel.
                 ToolStripMenuItem select = App.get<ToolStripMenuItem>(form, "selectWinToolsMenu");
                 App.call(form, "selectWinToolsMenu_DropDownOpening", select, EventArgs.Empty);
                 Assert.All(select.DropDownItems.Cast<ToolStripItem>(), item => Assert.False(item.Enabled));
