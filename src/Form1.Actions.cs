@@ -124,7 +124,7 @@ namespace windowinvert
                         filterType++;
                         // Filter types run 0 to 12 and wrap at both ends, so stepping forward from
                         // 12 gives 0 and stepping back from 0 gives 12.
-                        if (filterType > 12)
+                        if (filterType > (int)FilterType.Custom4)
                         {
                             filterType = 0;
                         }
@@ -134,7 +134,7 @@ namespace windowinvert
                        filterType -= 1;
                         if (filterType < 0)
                         {
-                            filterType = 12;
+                            filterType = (int)FilterType.Custom4;
                         }
                     }
                     // Ignored filters are skipped so the cycle lands on the next allowed type. If

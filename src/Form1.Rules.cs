@@ -350,7 +350,7 @@ namespace windowinvert
                     // becomes 0.
                     int whichType = Convert.ToInt32( splittedDataLine[ indexDataWindowNameType ] );
                     whichType++;
-                    if( whichType > 3 )
+                    if( whichType > ( int ) HeaderNameEnum.EndsWith )
                         whichType = 0;
                     splittedDataLine[ indexDataWindowNameType ] = whichType.ToString();
 

@@ -443,12 +443,12 @@ namespace windowinvert
             StringBuilder sb = new StringBuilder();
 
             // "Win" and the fixed key names stay untranslated. The modifier names come from
-            // FormSettings.keyNames, where index 0 is Alt, index 1 is Ctrl and index 2 is Shift.
+            // FormSettings.keyNames, in the order of KeyNamesEnum.
             string win = "Win";
 
-            string ctrl = FormSettings.keyNames[1];
-            string shift = FormSettings.keyNames[2];
-            string alt = FormSettings.keyNames[0];
+            string ctrl = FormSettings.keyNames[(int)KeyNamesEnum.Ctrl];
+            string shift = FormSettings.keyNames[(int)KeyNamesEnum.Shift];
+            string alt = FormSettings.keyNames[(int)KeyNamesEnum.Alt];
 
             sb.Append(Environment.NewLine);
             sb.Append(LangClass.getTextFromDict("CanBeChanged")); sb.AppendLine(":");
@@ -531,7 +531,7 @@ namespace windowinvert
         /// </summary>
         private string getHotkeyText(HotkeyEnum hotkey)
         {
-            int dataIndex = ((int)hotkey - 10);
+            int dataIndex = (int)hotkey - firstKeyId;
 
             string[] hData = savedSettings.hotkeyDataList[dataIndex].Split(',');
 

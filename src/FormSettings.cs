@@ -131,9 +131,9 @@ namespace windowinvert
 			{
 				cbDisableMagnifier.Checked = savedSettings.disableMagnifier;
 
-				// Index 1 of keyNames is "Ctrl". Reordering keyNames changes this label and also
-				// the modifier bit that each hotkey checkbox maps to.
-				string ctrlKeyText = FormSettings.keyNames[1];
+				// keyNames is in the order of KeyNamesEnum. Reordering keyNames changes this label
+				// and also the modifier bit that each hotkey checkbox maps to.
+				string ctrlKeyText = FormSettings.keyNames[(int)Form1.KeyNamesEnum.Ctrl];
 				lbDisableMagnifier.Text = "[ " + ctrlKeyText + " + " + LangClass.getTextFromDict("IconLeftClick") + " ]";
 
 				// This uses the first hotkey group box, so initHotkeys must run before initOthers.
