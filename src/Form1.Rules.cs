@@ -129,7 +129,7 @@ namespace windowinvert
 
                 // Items whose Tag is 9 or more are custom filters, numbered from 1. For example,
                 // Tag 10 becomes "CustomMenu 2".
-                const int customMenuIndex = 9;
+                const int customMenuIndex = ( int ) FilterType.Custom1;
                 if( rootMenu != selectWinToolsMenu ) {
                     // Other root menus get a copy of selectWinToolsMenu's items before their state
                     // is set.
@@ -443,8 +443,8 @@ namespace windowinvert
             try {
                 // The cell's Tag holds the itemList index set by dataGridView1_CellMouseClick just
                 // before the menu was shown.
-                int tag = ( int ) ( ( DataGridViewCell ) filterCtxMenuStrip.Tag ).Tag;
-                string[] splittedDataLine = savedSettings.itemList[ tag ].Split( ",".ToCharArray() );
+                int index = ( int ) ( ( DataGridViewCell ) filterCtxMenuStrip.Tag ).Tag;
+                string[] splittedDataLine = savedSettings.itemList[ index ].Split( ",".ToCharArray() );
                 int whichFilterType = Convert.ToInt32( splittedDataLine[ indexDataFilterType ] );
                 if( whichFilterType < 0 ) {
                     defaultCtxMenuItem.BackgroundImage = ClassMyImages.menuBackImage( defaultCtxMenuItem, Color.Red );

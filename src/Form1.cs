@@ -677,14 +677,14 @@ namespace windowinvert
             enabledImage = ClassMyImages.getCircle(Color.Green);
             disabledImage = ClassMyImages.getCircle(Color.Red);
 
-            Color color1 = Theme.foreColorLight;
-            Color color2 = Theme.foreColorDark;
+            Color lightColor = Theme.foreColorLight;
+            Color darkColor = Theme.foreColorDark;
 
-            checkboxFalseLight = ClassMyImages.getCheckbox(color1, false);
-            checkboxTrueLight = ClassMyImages.getCheckbox(color1, true);
+            checkboxFalseLight = ClassMyImages.getCheckbox(lightColor, false);
+            checkboxTrueLight = ClassMyImages.getCheckbox(lightColor, true);
 
-            checkboxFalseDark = ClassMyImages.getCheckbox(color2, false);
-            checkboxTrueDark = ClassMyImages.getCheckbox(color2, true);
+            checkboxFalseDark = ClassMyImages.getCheckbox(darkColor, false);
+            checkboxTrueDark = ClassMyImages.getCheckbox(darkColor, true);
 
             excludeFalseImage = ClassMyImages.getFullSquare(Color.Transparent);
             excludeTrueImage = ClassMyImages.getCross(Color.Red);
@@ -718,9 +718,9 @@ namespace windowinvert
             {
                 try
                 {
-                    DataGridViewRow skinRow = buildRow(itemName);
+                    DataGridViewRow newRow = buildRow(itemName);
 
-                    dataGridView1.Rows.Add(skinRow);
+                    dataGridView1.Rows.Add(newRow);
                 }
                 catch
                 {
